@@ -1,0 +1,178 @@
+using UnityEngine;
+using RootMotion.FinalIK;
+
+public class S1Biker : MonoBehaviour {
+
+	[Header("References")]
+	public FullBodyBipedIK ik;
+	public Transform seat; // The point in bike space where to attach this biker
+	public Rigidbody bike;
+	public Rigidbody biker;
+	public Transform translationBone; // The pelvis
+	public Transform Head;
+	public Transform ArkaTeker;
+
+
+	public float physicsInterpolationSpeed = 0f; 
+	public float minY = 0;
+	public float maxY;
+	public float minX = 0;
+	public float maxX;
+	[Range(0f, 1f)] public float fixHipsWeight;
+
+	[Header("Tilting")]
+	public Transform rotationBone = null; // The external bone that will tilt the trasform in the Y axis - use for leaning without messing with FBBIK (e.g. the world/floor). Must be in the chain above translationBone.
+	public Vector3 tiltBack; // Local position of the rotation bone when the bike is tilting back
+	public Vector3 tiltForward; // Local position of the rotation bone when the bike is tilting forward
+	public float tiltAngleBack=0; // Rotation angle of the rotationBone in the Z axis when the bike is tilted back
+	public float tiltAngleForward; // Rotation angle of the rotationBone in the Z axis  when the bike is tilted forward
+
+	private Vector3 defaultPosition; // Default local position of the translation bone
+
+	private float tiltSmooth;
+	private float tiltV;
+
+	private Vector3 lastBikePosition;
+	private Vector3 lastBikerPosition;
+	private Vector3 directionSmooth;
+
+	private Vector3 tiltPosition;
+	private float tiltAngle;
+	bool once = false;
+
+	
+	[Header("Physics")]
+	public float physicsWeight = 1f; // How much should the biker be affected by the bike's acceleration?
+	public bool useLimits = true;
+	[Range(0f, 1f)] public float matchBikeVelocity = 0.5f; // How much should the biker velocity be forced to match the bike's
+	public float tiltTime = 0.2f; // Transition time in seconds for when the bike is tilting		
+	
+	/// <summary>
+	/// Pelvis position in seat space, so offsets follow the bike.
+	/// </summary>
+	private Vector3 relativePosition {
+		get {
+			return seat.InverseTransformPoint(translationBone.position);
+		}
+	}
+	
+	void Start () {
+		// Rest offset captured once; the rider must start seated in the rest pose.
+		defaultPosition = relativePosition;
+	}
+	
+	void FixedUpdate() {
+		// Forcing the biker's velocity to match the bike's
+		Vector3 deltaBikePos = (bike.worldCenterOfMass - lastBikePosition) / Time.deltaTime;
+		lastBikePosition = bike.worldCenterOfMass;
+		Vector3 deltaBikerPos = (biker.worldCenterOfMass - lastBikerPosition) / Time.deltaTime;
+		lastBikerPosition = biker.worldCenterOfMass;
+		Vector3 direction = deltaBikePos - deltaBikerPos;
+		// Adds matchBikeVelocity of the velocity gap each step; 0.5 with a gap of 4 adds 2.
+		biker.velocity += direction * matchBikeVelocity;
+	}
+
+	void LateUpdate () {
+		Vector3 direction = relativePosition - defaultPosition;
+		
+		if (useLimits) {
+			direction.y = Mathf.Clamp(direction.y, minY, maxY);
+			direction.z = Mathf.Clamp(direction.z, minX, maxX);
+		}
+		
+		if (physicsInterpolationSpeed <= 0f) {
+			directionSmooth = direction;
+		} else {
+			directionSmooth = Vector3.Lerp (directionSmooth, direction, Time.deltaTime * physicsInterpolationSpeed);
+		}
+		
+		// Each held frame moves tiltSmooth one notch toward -1; because the 0 check comes first,
+		// leaving 1 takes two frames.
+		if(Input.GetKey(KeyCode.LeftArrow)){
+			if(tiltSmooth==0){
+				tiltSmooth=-1;
+				once = true;
+			}
+			
+			if(tiltSmooth==1){
+				tiltSmooth=0;
+				once = true;
+			}
+			
+			
+			
+		}
+		
+		if(Input.GetKey(KeyCode.RightArrow)){
+			if(tiltSmooth==0){
+				once = true;
+				tiltSmooth= 1;
+			}
+			
+			if(tiltSmooth==-1){
+				once = true;
+				tiltSmooth= 0;
+				
+			}
+			
+			
+			
+		}
+		
+		
+		
+		// -1 maps to tiltL 1, 1 maps to tiltR 1, 0 leaves both 0.
+		float tiltL = -Mathf.Clamp(tiltSmooth, -1, 0);
+		float tiltR = Mathf.Clamp(tiltSmooth, 0, 1);
+		Vector3 tiltPositionTarget = tiltBack * tiltL + tiltForward * tiltR;
+		float tiltAngleTarget = tiltL * tiltAngleBack + tiltR * tiltAngleForward;
+		tiltPosition = Vector3.Lerp (tiltPosition, tiltPositionTarget, Time.deltaTime * 10);
+		// Pushes only while the lean is still over 0.1 from its target; the rate of 10 above makes
+		// this window short.
+		if (( tiltSmooth < 0) && (Vector3.Distance(tiltPosition, tiltPositionTarget) >= 0.1))
+		{
+			once = false;
+			// All four pushes scale with frame time: at 60 fps grounded back is about 83, forward
+			// 125, airborne about 0.08.
+			if(  ArkaTeker.GetComponent<wheelIsGround >().IsGrounded)
+			{
+				// Needs scene objects named AdamCom, with a Rigidbody, and KuvvetYonu.
+				GameObject.Find("AdamCom").GetComponent<Rigidbody>().
+					AddForce(GameObject.Find("KuvvetYonu").transform.right*-5000* Time.deltaTime);
+
+			}
+			else
+			{
+				GameObject.Find("AdamCom").GetComponent<Rigidbody>().
+					AddForce(GameObject.Find("KuvvetYonu").transform.right * -5*Time.deltaTime);
+			}
+			
+		}
+		if (( tiltSmooth > 0) && (Vector3.Distance(tiltPosition, tiltPositionTarget) >= 0.1))
+		{
+			once = false;
+			if (ArkaTeker.GetComponent<wheelIsGround>().IsGrounded)
+			{
+				
+				GameObject.Find("AdamCom").GetComponent<Rigidbody>().
+					AddForce(GameObject.Find("KuvvetYonu").transform.right * 7500 * Time.deltaTime);
+			}
+			else
+			{
+				GameObject.Find("AdamCom").GetComponent<Rigidbody>().
+					AddForce(GameObject.Find("KuvvetYonu").transform.right * 5*Time.deltaTime);
+			}
+			
+		}
+		
+		
+		tiltAngle = Mathf.Lerp (tiltAngle, tiltAngleTarget, Time.deltaTime * 5);
+		
+		// Multiplied onto the current rotation, so it adds to whatever the bone already holds.
+		rotationBone.rotation = Quaternion.AngleAxis(tiltAngle, Vector3.forward) * rotationBone.rotation;
+		
+		translationBone.position = seat.TransformPoint (defaultPosition + direction * physicsWeight + tiltPosition);
+		
+		ik.solver.bodyEffector.positionWeight = fixHipsWeight;
+	}
+}

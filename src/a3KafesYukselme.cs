@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Collections;
+
+
+/// <summary>
+/// Cage: one second after entry, rises toward local Y 123 at 1.5 units per second.
+/// </summary>
+public class a3KafesYukselme : MonoBehaviour {
+    Vector3 currentPos;
+    float asd2;
+    public bool cals ;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        if (cals )
+        {
+            asd2 = Time.deltaTime;
+            // currentPos starts at zero, so the target's X and Z are 0 on the first frame and the
+            // previous position after that.
+            currentPos = Vector3.MoveTowards(transform.localPosition, new Vector3(currentPos.x, 123, currentPos.z), 1.5f * asd2);
+            transform.localPosition = currentPos;
+            GetComponent<BoxCollider>().enabled = false;
+        }
+	}
+    void OnTriggerEnter()
+    {
+        StartCoroutine(yukar());
+    }
+    IEnumerator yukar()
+    {
+        yield return new WaitForSeconds(1);
+        cals = true;
+    }
+}

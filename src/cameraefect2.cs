@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty component with no behaviour.
+/// </summary>
+public class cameraefect2 : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

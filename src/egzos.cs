@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps exhaust clips playing on four sources, each clip used only once until the up arrow is
+/// held.
+/// </summary>
+public class egzos : MonoBehaviour 
+{
+	public AudioSource[] a;
+	public AudioClip[] b;
+	int a1;
+	public bool[] c = new bool[4];
+
+	void Start () 
+	{
+		
+	}
+	
+
+	void FixedUpdate () 
+	{
+		// Unless this object's own source is playing, the inner loop keeps drawing clips for every
+		// slot.
+		for (int i = 0; i < 4; i++)
+		{
+			while (!GetComponent<AudioSource>().isPlaying)
+			{
+				// The integer overload gives an index from 0 to 3.
+				a1 = Random.Range(0, 4);
+				if (!c[a1])
+				{
+					a[i].clip = b[a1];
+					a[i].GetComponent<AudioSource>().Play();
+					c[a1] = true;
+				}
+			}
+		}
+		if (Input.GetKey (KeyCode.UpArrow))
+		{
+			for (int j = 0; j < 4; j++)
+			{
+				c [j] = false;
+			}
+		}
+
+	}
+}

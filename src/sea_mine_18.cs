@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Both methods are empty, so this component adds no behaviour.
+/// </summary>
+public class sea_mine_18 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

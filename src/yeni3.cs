@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Lowers the object toward local Y 113 while indir is 1.
+/// </summary>
+public class a3SmitVincİn : MonoBehaviour {
+    Vector3 pos;
+    float timelik;
+    public int indir;
+    // Use this for initialization
+    void Start () {
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        if (indir == 1) {
+            timelik = Time.deltaTime;
+            // pos keeps its X and Z from the last move; before the first move they are zero.
+            pos = Vector3.MoveTowards(transform.localPosition, new Vector3(pos.x, 113, pos.z), 2.6f * timelik);
+            transform.localPosition = pos;
+        }
+	}
+    private void OnTriggerEnter()
+    {
+        indir = 1;
+    }
+    private void OnTriggerExit(Collider vinc2)
+    {
+
+        // Only the back wheel leaving the trigger stops the movement.
+        if (vinc2.gameObject.name == "BackWheel") { indir = 0; }
+    }
+}
