@@ -133,7 +133,7 @@ public class Biker : MonoBehaviour {
        		      Debug.Log(Time.deltaTime);
        
       // Grounded push is 10000 scaled by frame time, about 167 at 60 fps; airborne it is a flat 5.
-      if(  ArkaTeker.GetComponent<wheelIsGround >().IsGrounded)
+      if(  ArkaTeker.GetComponent<wheelIsGround_New >().IsGrounded)
         {
         // The scene needs objects named AdamCom, with a Rigidbody, and KuvvetYonu; both are looked
         // up on every push.
@@ -150,7 +150,7 @@ public class Biker : MonoBehaviour {
    if (( tiltSmooth > 0) && (Vector3.Distance(tiltPosition, tiltPositionTarget) >= 0.1))
    {
               once = false;
-      if (ArkaTeker.GetComponent<wheelIsGround>().IsGrounded)
+      if (ArkaTeker.GetComponent<wheelIsGround_New>().IsGrounded)
       {
 
         GameObject.Find("AdamCom").GetComponent<Rigidbody>().

@@ -134,7 +134,7 @@ public class S1Biker : MonoBehaviour {
 			once = false;
 			// All four pushes scale with frame time: at 60 fps grounded back is about 83, forward
 			// 125, airborne about 0.08.
-			if(  ArkaTeker.GetComponent<wheelIsGround >().IsGrounded)
+			if(  ArkaTeker.GetComponent<wheelIsGround_New >().IsGrounded)
 			{
 				// Needs scene objects named AdamCom, with a Rigidbody, and KuvvetYonu.
 				GameObject.Find("AdamCom").GetComponent<Rigidbody>().
@@ -151,7 +151,7 @@ public class S1Biker : MonoBehaviour {
 		if (( tiltSmooth > 0) && (Vector3.Distance(tiltPosition, tiltPositionTarget) >= 0.1))
 		{
 			once = false;
-			if (ArkaTeker.GetComponent<wheelIsGround>().IsGrounded)
+			if (ArkaTeker.GetComponent<wheelIsGround_New>().IsGrounded)
 			{
 				
 				GameObject.Find("AdamCom").GetComponent<Rigidbody>().

@@ -1,5 +1,4 @@
 using RootMotion.FinalIK;
-using FullSerializer;
 using UnityEngine;
 
 /// <summary>

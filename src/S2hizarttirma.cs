@@ -19,8 +19,8 @@ public class S2hizarttirma : MonoBehaviour
     {
         if(asd==1)
         {
-            // motor must carry an MMotorcycle_Controller.
-            motor.GetComponent<MMotorcycle_Controller>().speed = 140;
+            // motor must carry a Motor1.
+            motor.GetComponent<Motor1>().speed = 140;
         }
     }
     void OnTriggerEnter()

@@ -19,7 +19,7 @@ public class S2hizdusurme : MonoBehaviour
     {
         if (asd == 1)
         {
-            motor.GetComponent<MMotorcycle_Controller>().speed = 50;
+            motor.GetComponent<Motor1>().speed = 50;
         }
     }
     void OnTriggerEnter()

@@ -17,7 +17,7 @@ public class a3Degme : MonoBehaviour {
         if (asd == 1)
         {
             transform.parent.transform.GetComponent<ilerlee>().once = true;
-            motor.GetComponent<Motorcycle_Controller>().speed = 2800;
+            motor.GetComponent<Motor1>().speed = 2800;
             // Physics.gravity is global, so this affects every body in the scene until the reset.
             Physics.gravity = new Vector3(0, 90, 0);
         }

@@ -6,7 +6,7 @@ public class cameraEffect : MonoBehaviour
     public Transform Camerra;
     public float deger;
     public Transform MotorHız;
-    smootFollow2D smoot;
+    S1smootFollow2D smoot;
     Vector3 smootDeger;
     [Header("Sabit")]
     public bool sabit;
@@ -27,7 +27,7 @@ public class cameraEffect : MonoBehaviour
     void Start()
     {
         // Caches the default follow offset so it can be restored when the bike leaves this zone.
-        smoot = Camerra.GetComponent<smootFollow2D>();
+        smoot = Camerra.GetComponent<S1smootFollow2D>();
         smootDeger = smoot.deltaPos;
     }
 
@@ -44,7 +44,7 @@ public class cameraEffect : MonoBehaviour
                 xyzManuel = false;
                 hız = false;
                 titreme = false;
-                Camerra.GetComponent<smootFollow2D>().enabled = false;
+                Camerra.GetComponent<S1smootFollow2D>().enabled = false;
                 Camerra.position = Vector3.Lerp(Camerra.position, StaticCamera.position, deger * Time.deltaTime);
                 Camerra.rotation = Quaternion.Slerp(Camerra.rotation, StaticCameraAcisi, acideger * Time.deltaTime);
             }
@@ -130,8 +130,8 @@ public class cameraEffect : MonoBehaviour
         {
             smoot.positionDamping = 8;
             run = false;
-            Camerra.GetComponent<smootFollow2D>().enabled = true;
-            Camerra.GetComponent<smootFollow2D>().deltaPos = smootDeger;
+            Camerra.GetComponent<S1smootFollow2D>().enabled = true;
+            Camerra.GetComponent<S1smootFollow2D>().deltaPos = smootDeger;
         }
     }
 

@@ -20,7 +20,7 @@ public class camerauzak : MonoBehaviour
     /// </summary>
     void OnTriggerEnter()
     {
-        GameObject.Find("Camera").GetComponent<smootFollow2D>().deltaPos = kamMes;
+        GameObject.Find("Camera").GetComponent<S1smootFollow2D>().deltaPos = kamMes;
 
     }
     void OnDrawGizmos()

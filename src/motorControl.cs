@@ -144,8 +144,8 @@ public class motorControl : MonoBehaviour {
 
 	void motorControlKeyboard () {
 		GetComponent<Rigidbody>().centerOfMass = massCenter.localPosition;
-		if(backWheel.GetComponent<wheelIsGround>().IsGrounded && frontWheel.GetComponent<wheelIsGround>().IsGrounded
-		   || (!backWheel.GetComponent<wheelIsGround>().IsGrounded && !frontWheel.GetComponent<wheelIsGround>().IsGrounded)) {
+		if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded && frontWheel.GetComponent<wheelIsGround_New>().IsGrounded
+		   || (!backWheel.GetComponent<wheelIsGround_New>().IsGrounded && !frontWheel.GetComponent<wheelIsGround_New>().IsGrounded)) {
 			GetComponent<Rigidbody>().centerOfMass = Vector3.Lerp(GetComponent<Rigidbody>().centerOfMass, 
 			                                                           massCenter.localPosition, 10 * Time.deltaTime);
 		}
@@ -203,8 +203,8 @@ public class motorControl : MonoBehaviour {
 		
 		//jump
 		if(Input.GetKeyDown(KeyCode.Space)) {
-			if(backWheel.GetComponent<wheelIsGround>().IsGrounded || 
-			   frontWheel.GetComponent<wheelIsGround>().IsGrounded) {
+			if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded || 
+			   frontWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 				// A new jump is refused while the state is jump. motorJump sets it back to idle,
 				// so this guard only blocks within the same frame.
 				if(bikerState != bikerState_jump) {
@@ -221,17 +221,17 @@ public class motorControl : MonoBehaviour {
 		}
 		
 		//Flip Break
-		if (Input.GetKey(KeyCode.LeftControl) && (backWheel.GetComponent<wheelIsGround>().IsGrounded || 
-			   frontWheel.GetComponent<wheelIsGround>().IsGrounded)) {
+		if (Input.GetKey(KeyCode.LeftControl) && (backWheel.GetComponent<wheelIsGround_New>().IsGrounded || 
+			   frontWheel.GetComponent<wheelIsGround_New>().IsGrounded)) {
 				bikerState = bikerState_break;
-				if(backWheel.GetComponent<wheelIsGround>().IsGrounded) {
+				if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 					// A grounded wheel gets mass 200 and has all rotation frozen, which locks it
 					// against the ground as a brake. Releasing the key puts mass back to 1 and
 					// frees Z rotation.
 					backWheel.GetComponent<Rigidbody>().mass = 200;
 					backWheel.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionZ;
 				}
-				if(frontWheel.GetComponent<wheelIsGround>().IsGrounded) {
+				if(frontWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 					frontWheel.GetComponent<Rigidbody>().mass = 200;
 					frontWheel.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionZ;
 				}
@@ -249,7 +249,7 @@ public class motorControl : MonoBehaviour {
 		}
 
 		//acceleration! (smoke)
-		if(backWheel.GetComponent<wheelIsGround>().IsGrounded) {
+		if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 			// Smoke rate grows with squared speed. At speed 4 that is 0.5 * 16 = 8 particles.
 			smoke.maxEmission = 0.5f * GetComponent<Rigidbody>().velocity.sqrMagnitude;
 			smoke.minEmission = 0.5f * GetComponent<Rigidbody>().velocity.sqrMagnitude;
@@ -260,8 +260,8 @@ public class motorControl : MonoBehaviour {
 	}
 	
 	void motorControlMobile () {
-		if(backWheel.GetComponent<wheelIsGround>().IsGrounded && frontWheel.GetComponent<wheelIsGround>().IsGrounded
-		   || (!backWheel.GetComponent<wheelIsGround>().IsGrounded && !frontWheel.GetComponent<wheelIsGround>().IsGrounded)) {
+		if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded && frontWheel.GetComponent<wheelIsGround_New>().IsGrounded
+		   || (!backWheel.GetComponent<wheelIsGround_New>().IsGrounded && !frontWheel.GetComponent<wheelIsGround_New>().IsGrounded)) {
 			GetComponent<Rigidbody>().centerOfMass = Vector3.Lerp(GetComponent<Rigidbody>().centerOfMass, 
 			                                                           massCenter.localPosition, 10 * Time.deltaTime);
 		}
@@ -273,7 +273,7 @@ public class motorControl : MonoBehaviour {
 			// turns into a wheelie about the wheel, not a spin in place. The anchors are local
 			// offsets to each wheel.
 			if(!gameObject.GetComponent<HingeJoint>()) {
-				if(backWheel.GetComponent<wheelIsGround>().IsGrounded) {
+				if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 					if(GetComponent<Rigidbody>().velocity.magnitude < 0.5f) {
 						gameObject.AddComponent<HingeJoint>();
 						HingeJoint hinge = GetComponent<HingeJoint>();
@@ -288,7 +288,7 @@ public class motorControl : MonoBehaviour {
 			GetComponent<Rigidbody>().AddTorque (new Vector3(0,0,1) * 1000000 * Time.deltaTime, ForceMode.Impulse);
 		} else if(horizontalRot < 0) {
 			if(!gameObject.GetComponent<HingeJoint>()) {
-				if(frontWheel.GetComponent<wheelIsGround>().IsGrounded) {
+				if(frontWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 					if(GetComponent<Rigidbody>().velocity.magnitude < 0.5f) {
 						gameObject.AddComponent<HingeJoint>();
 						HingeJoint hinge = GetComponent<HingeJoint>();
@@ -306,7 +306,7 @@ public class motorControl : MonoBehaviour {
 		}
 		
 		//acceleration function
-		if(GetComponent<Rigidbody>().velocity.sqrMagnitude < maxSpeed && backWheel.GetComponent<wheelIsGround>().IsGrounded && bikerState != bikerState_break) {
+		if(GetComponent<Rigidbody>().velocity.sqrMagnitude < maxSpeed && backWheel.GetComponent<wheelIsGround_New>().IsGrounded && bikerState != bikerState_break) {
 			//Sounds test
 			if(soundSource_idle.isPlaying) {
 				soundSource_idle.Stop();
@@ -321,7 +321,7 @@ public class motorControl : MonoBehaviour {
 		}
 
 		//acceleration! (smoke)
-		if(backWheel.GetComponent<wheelIsGround>().IsGrounded) {
+		if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 			smoke.maxEmission = 0.5f * GetComponent<Rigidbody>().velocity.sqrMagnitude;
 			smoke.minEmission = 0.5f * GetComponent<Rigidbody>().velocity.sqrMagnitude;
 		} else {
@@ -362,7 +362,7 @@ public class motorControl : MonoBehaviour {
 		// it. Then the ragdoll's parent is taken out of the bike hierarchy so it falls on its own.
 		Destroy (bodyFixJoint.gameObject);
 		detachRagdollStaticJoint (ragdollRoot.parent);
-		Camera.main.GetComponent<smootFollow2D>().target = ragdollRoot;
+		Camera.main.GetComponent<S1smootFollow2D>().target = ragdollRoot;
 		// Detaching the grandparent lets the ragdoll move in world space, no longer following the
 		// bike transform.
 		ragdollRoot.parent.parent = null;
@@ -432,6 +432,13 @@ public class motorControl : MonoBehaviour {
 		}
 	}
 
+	void OnCollisionEnter (Collision coll) {
+		// The bike body touching the ground is a crash: Update then runs the death sequence once.
+		if (coll.transform.tag == "Ground") {
+			playerIsDead = true;
+		}
+	}
+
 	void OnTriggerEnter (Collider coll) {
 		if (coll.tag == "checkPoint") {
 			// The spawn point is set to 1 unit above the bottom of the checkpoint collider, taken
@@ -494,11 +501,11 @@ public class motorControl : MonoBehaviour {
 						// direction eases throttle up to 1 at 1.2 per second.
 						if(GetComponent<Rigidbody>().velocity.x < 0 && bikerPreState != bikerState_break) {
 							bikerState = bikerState_break;
-							if(backWheel.GetComponent<wheelIsGround>().IsGrounded) {
+							if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 								backWheel.GetComponent<Rigidbody>().mass = 200;
 								backWheel.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionZ;
 							}
-							if(frontWheel.GetComponent<wheelIsGround>().IsGrounded) {
+							if(frontWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 								frontWheel.GetComponent<Rigidbody>().mass = 200;
 								frontWheel.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionZ;
 							}
@@ -526,11 +533,11 @@ public class motorControl : MonoBehaviour {
 					if(touch.phase == TouchPhase.Began && and_backwardButton.HitTest(touch.position)) {
 						if(GetComponent<Rigidbody>().velocity.x > 0 && bikerPreState != bikerState_break) {
 							bikerState = bikerState_break;
-							if(backWheel.GetComponent<wheelIsGround>().IsGrounded) {
+							if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 								backWheel.GetComponent<Rigidbody>().mass = 200;
 								backWheel.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionZ;
 							}
-							if(frontWheel.GetComponent<wheelIsGround>().IsGrounded) {
+							if(frontWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 								frontWheel.GetComponent<Rigidbody>().mass = 200;
 								frontWheel.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezePositionZ;
 							}
@@ -567,8 +574,8 @@ public class motorControl : MonoBehaviour {
 				
 				//jump
 				if(touch.phase == TouchPhase.Began && and_jumpButton.HitTest(touch.position)) {
-					if(backWheel.GetComponent<wheelIsGround>().IsGrounded || 
-					   frontWheel.GetComponent<wheelIsGround>().IsGrounded) {
+					if(backWheel.GetComponent<wheelIsGround_New>().IsGrounded || 
+					   frontWheel.GetComponent<wheelIsGround_New>().IsGrounded) {
 						bikerState = bikerState_jump;
 						// The cast truncates, so a throttle that is still ramping, below 1, jumps
 						// as direction 0.

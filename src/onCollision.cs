@@ -212,9 +212,9 @@ public bool oldu;
 				BackAm.gameObject.AddComponent<FixedJoint>();
 				BackAm.GetComponent<FixedJoint>().connectedBody = Mot.GetComponent<Rigidbody>();
 
-				Camera.main.GetComponent<smootFollow2D>().target = Hips;
-				Camera.main.GetComponent<smootFollow2D>().positionDamping = 10f;
-				Camera.main.GetComponent<smootFollow2D>().deltaPos = new Vector3(0,0,-13.00f);
+				Camera.main.GetComponent<S1smootFollow2D>().target = Hips;
+				Camera.main.GetComponent<S1smootFollow2D>().positionDamping = 10f;
+				Camera.main.GetComponent<S1smootFollow2D>().deltaPos = new Vector3(0,0,-13.00f);
 
 				Destroy (OnDondurme.GetComponent<ConfigurableJoint>());
 				Destroy (ArkaDondurme.GetComponent<ConfigurableJoint>());
@@ -413,7 +413,7 @@ public bool oldu;
 				FinalIk.GetComponent<Animator>().enabled = false;
 				FinalIk.GetComponent<RootMotion.FinalIK.FullBodyBipedIK>().enabled = false;
 				
-				Camera.main.GetComponent<smootFollow2D>().target = Hips;
+				Camera.main.GetComponent<S1smootFollow2D>().target = Hips;
 				
 				
 				Motor.GetComponent<Motor1>().enabled = false;

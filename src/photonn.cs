@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityStandardAssets.ImageEffects;
-using VolumetricFogAndMist;
 
 /// <summary>
 /// Race controller for the online scene. It spawns this player's bike at the saved checkpoint and
@@ -59,7 +57,7 @@ public class photonn : Photon.MonoBehaviour {
         // the player's name.
         MotorAna = (GameObject)PhotonNetwork.Instantiate(player.transform.name, new Vector3(chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.x + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.x, chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.y + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.y, chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.z + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.z), Quaternion.identity, 0);
         MotorAna.transform.parent = Yunuss;
-        Cameraaa.GetComponent<smootFollow2D>().MotorAna = MotorAna.transform;
+        Cameraaa.GetComponent<S1smootFollow2D>().MotorAna = MotorAna.transform;
         canvas.GetComponent<gerisayim>().MotorAna = MotorAna.transform;
         StartCoroutine(waitt());
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using CnControls;
-using VehiclePhysics;
 using RootMotion.FinalIK;
 
 
