@@ -84,4 +84,12 @@ public class OtherPartsTests : GameTest
         Assert.NotNull(nurbs.Control_Vertices);
         Assert.Null(nurbs.Extra);
     }
+
+    [Fact]
+    public void J30_DecalsObject_ComesAliveWithItsOwnMeshRenderer()
+    {
+        var decals = Script<DS_Decals>("Decals");
+        var renderers = decals.GetComponentsInChildren<Edelweiss.DecalSystem.DecalsMeshRenderer>();
+        Assert.IsType<DS_DecalsMeshRenderer>(Assert.Single(renderers));
+    }
 }

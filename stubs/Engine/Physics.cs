@@ -39,7 +39,7 @@ namespace UnityEngine
         }
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        Vector3 WorldCenterOfMass => transform.TransformPoint(centerOfMass);
+        public Vector3 worldCenterOfMass => transform.TransformPoint(centerOfMass);
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
@@ -69,14 +69,14 @@ namespace UnityEngine
         public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force)
         {
             AddForce(force, mode);
-            AddTorque(Vector3.Cross(position - WorldCenterOfMass, force), mode);
+            AddTorque(Vector3.Cross(position - worldCenterOfMass, force), mode);
         }
         /// <summary>A push away from the explosion, falling off linearly to nothing at its radius.</summary>
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force)
         {
             Vector3 from = explosionPosition - Vector3.up * upwardsModifier;
-            Vector3 d = WorldCenterOfMass - from;
-            float dist = (WorldCenterOfMass - explosionPosition).magnitude;
+            Vector3 d = worldCenterOfMass - from;
+            float dist = (worldCenterOfMass - explosionPosition).magnitude;
             if (explosionRadius > 0f && dist > explosionRadius) return;
             float falloff = explosionRadius > 0f ? 1f - dist / explosionRadius : 1f;
             AddForce(d.normalized * explosionForce * falloff, mode);
