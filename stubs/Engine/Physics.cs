@@ -347,18 +347,18 @@ namespace UnityEngine
 
         static void SendContacts()
         {
-            List<Collider> all = Live<Collider>().Where(c => c.enabled).ToList();
+            var all = Live<Collider>().Where(c => c.enabled).Select(c => (c, rb: c.attachedRigidbody, box: c.bounds)).ToList();
             var now = new Dictionary<(int, int), (Collider a, Collider b, bool trigger)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
-                    Collider a = all[i], b = all[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    var (a, ra, ba) = all[i];
+                    var (b, rb, bb) = all[j];
                     if (ra == null && rb == null || ra != null && ra == rb) continue;
                     if (GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer)) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     if (!trigger && !(ra != null && !ra.isKinematic) && !(rb != null && !rb.isKinematic)) continue;
-                    if (!a.bounds.Intersects(b.bounds)) continue;
+                    if (!ba.Intersects(bb)) continue;
                     now[(Math.Min(a.id, b.id), Math.Max(a.id, b.id))] = a.id < b.id ? (a, b, trigger) : (b, a, trigger);
                 }
             var before = new Dictionary<(int, int), (Collider a, Collider b, bool trigger)>(contacts);
