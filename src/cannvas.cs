@@ -1022,8 +1022,7 @@ public class cannvas : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the quick-race panel. This handler leaves the chassis, clothes and rims flags as they
-    /// are.
+    /// Opens the quick-race panel.
     /// </summary>
     public void QuicRace()
     {
@@ -1036,6 +1035,9 @@ public class cannvas : MonoBehaviour
         garage = false;
         singlesec = false;
         options = false;
+        chassis = false;
+        clothes = false;
+        rims = false;
         tournament = false;
         vsfriend = false;
     }
