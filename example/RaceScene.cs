@@ -61,7 +61,6 @@ public static class RaceScene
         BoxCollider kasa = Body<BoxCollider>("Kasa", root.transform, new Vector3(0, 1f, 0));
         kasa.size = new Vector3(1.6f, 0.6f, 0.4f);
         kasa.tag = "motor";
-        kasa.gameObject.layer = LayerMask.NameToLayer("moror");
         kasa.gameObject.AddComponent<AudioSource>().clip = Clip("engine", 2f);
 
         // Under the body: the seat, the hand targets and the pull points, then the rider as child 7.
@@ -124,6 +123,8 @@ public static class RaceScene
         motor.rearWheelSound = rear.gameObject.AddComponent<AudioSource>();
         motor.frontWheelSound = front.gameObject.AddComponent<AudioSource>();
         motor.kılip = new[] { Clip("tas1", 0.3f), Clip("tas2", 0.3f), Clip("tas3", 0.3f), Clip("tas4", 0.3f) };
+        // The bike's parts share the "moror" layer, which RestartNew keeps from colliding with itself.
+        foreach (Transform part in root.GetComponentsInChildren<Transform>(true)) part.gameObject.layer = LayerMask.NameToLayer("moror");
         return root.transform;
     }
 

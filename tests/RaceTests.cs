@@ -4,6 +4,29 @@ using Xunit;
 /// <summary>J12-J20: the single-player race.</summary>
 public class RaceTests : GameTest
 {
+    /// <summary>Scene 1 of the example, loaded with the prefs the menu leaves for a mission; its first bike.</summary>
+    static Transform Race()
+    {
+        RaceScene.Register();
+        PlayerPrefs.SetInt("Single", 1);
+        Host.Load(RaceScene.Index);
+        return GameObject.Find("MotorAna").transform.GetChild(0);
+    }
+
+    [Fact]
+    public void J14_Motor1_PullsHarderInTheAirThanWithAWheelOnTheGround()
+    {
+        Transform bike = Race();
+        Host.Frame(3);
+        Assert.True(bike.Find("arkateker").GetComponent<wheelIsGround_New>().IsGrounded);
+        Assert.Equal(-9.81f, Physics.gravity.y);
+
+        bike.position += Vector3.up * 5f;
+        Host.Frame(3);
+        Assert.False(bike.Find("onteker").GetComponent<wheelIsGround_New>().IsGrounded);
+        Assert.Equal(-11.81f, Physics.gravity.y);
+    }
+
     [Fact]
     public void J16_CameraZone_PullsTheFollowBackWithSpeedAndRestoresItOnExit()
     {
