@@ -92,8 +92,10 @@ namespace UnityEngine
 
     public class Mesh : Object
     {
-        public Vector3[] vertices = new Vector3[0];
-        public Vector3[] normals = new Vector3[0];
+        Vector3[] v = new Vector3[0], n = new Vector3[0];
+        /// <summary>Copies in and out, as Unity's mesh arrays do: edits of a copy show only once set back.</summary>
+        public Vector3[] vertices { get => (Vector3[])v.Clone(); set => v = (Vector3[])value.Clone(); }
+        public Vector3[] normals { get => (Vector3[])n.Clone(); set => n = (Vector3[])value.Clone(); }
     }
 
     public class MeshFilter : Component
