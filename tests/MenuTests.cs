@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using RootMotion.FinalIK;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.CrossPlatformInput;
@@ -460,6 +462,57 @@ public class MenuTests : GameTest
         Assert.True(GameObject.Find("MobileJoystick").GetComponent<Joystick>().enabled);
     }
 
+    // ---- J7 profile reset ----
+
+    /// <summary>The reset panel's confirming button (done, with its click sound) under the menu's panel.</summary>
+    static done YesButton(cannvas m)
+    {
+        var yes = Make("Yes", m.RessetMyProfile, typeof(AudioSource)).AddComponent<done>();
+        (yes.Panel, yes.click) = (m.RessetMyProfile, m.click);
+        return yes;
+    }
+
+    [Fact]
+    public void J7_ResetButton_ShowsThePanelAndDoneClosesItClearingTheConfirmationOnGeriWhenThere()
+    {
+        done yes = null;
+        backk geri = null;
+        cannvas menu = Menu(m => { yes = YesButton(m); geri = Make("Geri").AddComponent<backk>(); });
+        Host.Frame();
+        geri.iki = true;
+        foreach (bool there in new[] { false, true })
+        {
+            geri.gameObject.SetActive(there);
+            menu.Reset();
+            Assert.True(On(menu.RessetMyProfile));
+            yes.Done();
+            Assert.Equal((false, !there), (On(menu.RessetMyProfile), geri.iki));
+        }
+    }
+
+    [Fact]
+    public void J7_ResetMyProfile_ClicksDeletesEveryPrefAndReloadsTheMenu()
+    {
+        Host.Scene(0, "Menu", () => Menu(m => YesButton(m)));
+        Host.Load(0);
+        PlayerPrefs.SetString("OyuncuAdi", "Deniz");
+        PlayerPrefs.SetInt("AnaaPara", 2500);
+        PlayerPrefs.SetInt("UnlockMissionLevel10", 1);
+        PlayerPrefs.SetFloat("SonOlum", 80f);
+        Host.Frame();
+        cannvas menu = Current;
+        menu.Reset();
+        done yes = menu.RessetMyProfile.Find("Yes").GetComponent<done>();
+        yes.ResetMyProfile();
+        var audio = yes.GetComponent<AudioSource>();
+        Assert.True(audio.isPlaying && audio.clip == menu.click);
+        Assert.Equal(("", 0, 0, 0f), (PlayerPrefs.GetString("OyuncuAdi"), Pref("AnaaPara"), Pref("UnlockMissionLevel1"), PlayerPrefs.GetFloat("SonOlum")));
+
+        Host.Frame(2);
+        Assert.True(menu == null);
+        Assert.Equal(("", "", "0", false), (Current.Seviye.text, Current.Ad.text, Current.AnaPara.text, On(Current.RessetMyProfile)));
+    }
+
     // ---- J8 garage shop ----
 
     /// <summary>The menu with its garage: six hidden chassis (children 4 and 5 hold ten rims each, the front
@@ -610,6 +663,76 @@ public class MenuTests : GameTest
         Assert.Equal(("C0", "R0", 0, 0), State());
     }
 
+    // ---- J9 chosen parts on the race bike ----
+
+    /// <summary>A race bike with motorsec (and a PhotonView when networked): four hidden chassis, each with ten
+    /// hidden rims under children 4 and 5 and the rider's body renderer at 7/7/0/0/1; three outfits.</summary>
+    static GameObject RaceBike(bool networked)
+    {
+        var bike = networked ? Make("Motor", null, typeof(PhotonView)) : Make("Motor");
+        for (int c = 0; c < 4; c++)
+        {
+            Transform chassis = Make("Chassis" + c, bike.transform).transform;
+            foreach (string n in Names("Part", 8)) Make(n, chassis);
+            for (int r = 0; r < 20; r++) Make("Rim" + r % 10, chassis.GetChild(4 + r / 10)).SetActive(false);
+            foreach (string n in Names("Bone", 8)) Make(n, chassis.GetChild(7));
+            Transform spine = Make("Spine", Make("Hips", chassis.GetChild(7).GetChild(7)).transform).transform;
+            Make("Head", spine);
+            Make("Skin", spine, typeof(MeshRenderer));
+            chassis.gameObject.SetActive(false);
+        }
+        bike.AddComponent<motorsec>().mat = Names("Outfit", 3).Select(n => new Material { name = n }).ToArray();
+        return bike;
+    }
+
+    /// <summary>The shown chassis, each with its shown front/back rims and the rider's material.</summary>
+    static string Shown(GameObject bike)
+    {
+        string Lit(Transform t) => string.Join(",", Enumerable.Range(0, t.childCount).Where(i => t.GetChild(i).gameObject.activeSelf));
+        return string.Join(" ", Enumerable.Range(0, bike.transform.childCount).Select(bike.transform.GetChild).Where(c => c.gameObject.activeSelf)
+            .Select(c => c.name + " rims " + Lit(c.GetChild(4)) + "/" + Lit(c.GetChild(5)) + " " + c.Find("Part7/Bone7/Hips/Spine/Skin").GetComponent<Renderer>().sharedMaterial.name));
+    }
+
+    [Fact]
+    public void J9_SinglePlayerBike_ShowsTheSavedChassisRimsAndOutfit()
+    {
+        PlayerPrefs.SetInt("Single", 1);
+        PlayerPrefs.SetInt("SecilenChassis", 2);
+        PlayerPrefs.SetInt("SecilenRims", 7);
+        PlayerPrefs.SetInt("SecilenClothes", 1);
+        GameObject bike = null;
+        Host.Build(() => bike = RaceBike(false));
+        Host.Frame();
+        Assert.Equal("Chassis2 rims 7/7 Outfit1", Shown(bike));
+    }
+
+    [Fact]
+    public void J9_OnlineBikes_TheOwnerStreamsItsChoiceAndARemoteCopyShowsOnlyAValidOne()
+    {
+        Host.PhotonPrefab("Motor", Host.Asset(() => RaceBike(true)));
+        Host.PhotonInRoom();
+        Host.PhotonPlayerJoins();
+        PlayerPrefs.SetInt("SecilenChassis", 1);
+        PlayerPrefs.SetInt("SecilenRims", 9);
+        PlayerPrefs.SetInt("SecilenClothes", 2);
+        GameObject ours = PhotonNetwork.Instantiate("Motor", Vector3.zero, Quaternion.identity, 0);
+        GameObject theirs = Host.PhotonRemoteCopy("Motor", Vector3.right * 5, Quaternion.identity);
+        Host.Frame();
+        Assert.Equal(new object[] { 1, 9, 2 }, Host.PhotonStreamed(ours));
+        Assert.Equal("Chassis1 rims 9/9 Outfit2", Shown(ours));
+        Assert.Equal("Chassis0 rims 0/0 Outfit0", Shown(theirs));
+
+        Host.PhotonReceive(theirs, 3, 8, 1);
+        Host.Frame();
+        Assert.Equal("Chassis3 rims 8/8 Outfit1", Shown(theirs));
+        foreach (object[] bad in new[] { new object[] { 4, 0, 0 }, new object[] { -1, 0, 0 }, new object[] { 0, 10, 0 }, new object[] { 0, -1, 0 }, new object[] { 0, 0, 3 } })
+        {
+            Host.PhotonReceive(theirs, bad);
+            Host.Frame();
+            Assert.Equal("Chassis3 rims 8/8 Outfit1", Shown(theirs));
+        }
+    }
+
     // ---- J10 localised text ----
 
     [Fact]
@@ -673,5 +796,59 @@ public class MenuTests : GameTest
         Assert.Equal(0f, (float)adTime.GetValue(null));
         helper.showAd();
         Assert.Equal(40f, (float)adTime.GetValue(null));
+    }
+
+    [Fact]
+    public void J11_AdvertWait_GrowsInBurstsShowsOneInterstitialAndGoesBackOnlineOrSingle()
+    {
+        backk geri = null;
+        Rigidbody body = null;
+        Host.Build(() =>
+        {
+            geri = Make("Geri").AddComponent<backk>();
+            (geri.ıngamemenu, geri.resstartt) = (Make("InGameMenu").transform, Make("Restart").transform);
+            foreach (string n in Names("Item", 5)) Make(n, geri.ıngamemenu).SetActive(n != "Item4");
+            geri.ıngamemenu.gameObject.SetActive(false);
+            Make("SONADAM (1)", null, typeof(FullBodyBipedIK)).AddComponent<Biker1>().enabled = false;  // it needs the whole rider to run
+            (body = Body("Body")).velocity = Vector3.up;
+            Body("AdamCom").velocity = Vector3.up;
+            Make("Lobby", Make("AnaMenu").transform).SetActive(false);
+        });
+        (reklammBekle, int grew, int stalled) Wait(float timeScale, float step)  // a new wait: frames until its panel hides
+        {
+            var bar = Make("Bar", Make("AdvertWait").transform, typeof(Image)).AddComponent<reklammBekle>();
+            var rect = bar.GetComponent<RectTransform>();
+            rect.sizeDelta = new Vector2(0, 60);
+            Time.timeScale = timeScale;
+            var steps = new List<float>();
+            for (float last = 0; bar.transform.parent.gameObject.activeSelf && steps.Count < 500; last = rect.sizeDelta.x)
+            {
+                Host.Frame();
+                steps.Add(rect.sizeDelta.x - last);
+            }
+            Assert.All(steps, s => Assert.True(s == 0 || Math.Abs(s - step) < 0.01f, s + " is no burst step"));
+            return (bar, steps.Count(s => s > 0), steps.Count(s => s == 0));
+        }
+
+        var (online, grew, stalled) = Wait(1f, 40f);
+        Assert.Equal(48, grew);
+        Assert.InRange(stalled, 1, 200);
+        Assert.Equal(1, Host.InterstitialsShown);
+        Assert.True(GameObject.Find("AnaMenu").transform.GetChild(0).gameObject.activeSelf);
+        Assert.True(geri.gameObject.activeSelf);
+
+        PlayerPrefs.SetInt("Single", 1);
+        (_, grew, stalled) = Wait(0.2f, 80f);  // a crash's slow motion: ten times the speed keeps the bar going
+        Assert.Equal(24, grew);
+        Assert.InRange(stalled, 1, 200);
+        Assert.Equal(2, Host.InterstitialsShown);
+        Transform menu = geri.ıngamemenu;
+        Assert.Equal((false, false, true, false, true), (geri.gameObject.activeSelf, On(geri.resstartt), On(menu), On(menu.GetChild(0)), On(menu.GetChild(4))));
+        Assert.Equal((0f, Vector3.zero, false), (Time.timeScale, body.velocity, GameObject.Find("SONADAM (1)").GetComponent<FullBodyBipedIK>().enabled));
+
+        online.transform.parent.gameObject.SetActive(true);
+        Host.Frame();
+        Assert.Equal(2, Host.InterstitialsShown);
+        Assert.True(On(online.transform.parent));
     }
 }
