@@ -30,8 +30,6 @@ public class multiLobby : Photon.MonoBehaviour {
 	IEnumerator ww()
 	{
 		yield return new WaitForSeconds (1);
-		// toplam is never reset between loops, so each mode's count includes the previous modes'
-		// totals.
 		foreach (RoomInfo room in PhotonNetwork.GetRoomList())
 		{
 			if (room.customProperties.ContainsValue ("quickRace")) {
@@ -44,6 +42,7 @@ public class multiLobby : Photon.MonoBehaviour {
 			}
 		}
 		onlineQuick.GetComponent<Text> ().text = toplam.ToString ();
+		toplam = 0;
 		foreach (RoomInfo room in PhotonNetwork.GetRoomList())
 		{
 			if(room.customProperties.ContainsValue("tournement"))
@@ -56,6 +55,7 @@ public class multiLobby : Photon.MonoBehaviour {
 			}
 		}
 		onlineTournement.GetComponent<Text> ().text = toplam.ToString ();
+		toplam = 0;
 		foreach (RoomInfo room in PhotonNetwork.GetRoomList())
 		{
 			if(room.customProperties.ContainsValue("vs"))

@@ -17,9 +17,9 @@ public class sceneManager : Photon.MonoBehaviour {
         {
             return;
         }
-        PhotonNetwork.Instantiate(playerPrefab.name, transform.position, Quaternion.identity, 0);
-        // Disables the controller on the prefab asset, not on the spawned copy, and Update
-        // re-enables it once two players are present.
+        playerPrefab = PhotonNetwork.Instantiate(playerPrefab.name, transform.position, Quaternion.identity, 0);
+        // Disables the controller on the spawned copy, and Update re-enables it once two players
+        // are present.
         playerPrefab.GetComponent<CharacterController>().enabled = false;
     }
 
