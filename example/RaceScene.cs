@@ -77,13 +77,18 @@ public static class RaceScene
         Rigidbody pull1 = Body<BoxCollider>("AttirtmaNok1", kasa.transform, new Vector3(0.6f, 0, 0)).attachedRigidbody;
 
         GameObject rider = Make("SONADAM (1)", kasa.transform, typeof(Rigidbody));
+        rider.transform.localPosition = Vector3.zero;
         rider.GetComponent<Rigidbody>().useGravity = false;
-        Transform hips = Body<CapsuleCollider>("mixamorig:Hips", rider.transform, new Vector3(0, 0.9f, 0)).transform;
+        // The hips ride on the rider's body: they get their own only when the rider falls (onCollision).
+        Transform hips = Make("mixamorig:Hips", rider.transform, typeof(CapsuleCollider)).transform;
+        hips.localPosition = new Vector3(0, 0.9f, 0);
         Transform spine = Body<CapsuleCollider>("mixamorig:Spine", hips, new Vector3(0, 0.3f, 0)).transform;
         Make("Body", hips, typeof(SkinnedMeshRenderer));
         Body<SphereCollider>("mixamorig:Head", spine, new Vector3(0, 0.5f, 0));
         Transform rightHand = Make("RightBilek", spine).transform;
         Transform leftHand = Make("LeftBilek", spine).transform;
+        rightHand.localPosition = new Vector3(0.4f, 0.2f, 0.2f);
+        leftHand.localPosition = new Vector3(0.4f, 0.2f, -0.2f);
         Biker1 biker = rider.AddComponent<Biker1>();
         biker.ik = rider.AddComponent<RootMotion.FinalIK.FullBodyBipedIK>();
         biker.seat = seat;

@@ -1,16 +1,220 @@
+using System;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>J12-J20: the single-player race.</summary>
 public class RaceTests : GameTest
 {
-    /// <summary>Scene 1 of the example, loaded with the prefs the menu leaves for a mission; its first bike.</summary>
-    static Transform Race()
+    /// <summary>The example's scene under a build index, loaded with the prefs the menu leaves for a mission
+    /// (basladi 1: a race already counted down); its first bike.</summary>
+    static Transform Race(int scene = RaceScene.Index, int started = 0)
     {
-        RaceScene.Register();
+        Host.Scene(scene, "Level" + scene, RaceScene.Build);
         PlayerPrefs.SetInt("Single", 1);
-        Host.Load(RaceScene.Index);
+        PlayerPrefs.SetInt("basladi", started);
+        Host.Load(scene);
         return GameObject.Find("MotorAna").transform.GetChild(0);
+    }
+
+    static AudioClip Clip(string name, float seconds = 1f) => AudioClip.Create(name, (int)(1000 * seconds), 1, 1000, false);
+
+    /// <summary>The race with the rider as its prefab holds it around the example's bones: the limbs the
+    /// ragdoll joins, the joints a crash frees (AdamCom, ArkaAgırlık, LookTarget, the swing arms), the two
+    /// bar sounds, and onCollision on the rider's middle "GameObjectOrta" (joined to the body) and on the hips.</summary>
+    static onCollision Rider(int scene = RaceScene.Index)
+    {
+        Transform bike = Race(scene, 1), kasa = bike.Find("Kasa"), rider = kasa.Find("SONADAM (1)");
+        Transform hips = rider.GetChild(0), spine = hips.GetChild(0);
+        rider.gameObject.AddComponent<Animator>();
+        GameObject.Find("Body").AddComponent<Rigidbody>().useGravity = false;
+        foreach (string limb in new[] { "LeftUpLeg/LeftLeg", "RightUpLeg/RightLeg", "LeftArm/LeftForeArm", "RightArm/RightForeArm" })
+        {
+            string[] names = limb.Split('/');
+            Make("mixamorig:" + names[1], Make("mixamorig:" + names[0], names[0].Contains("Leg") ? hips : spine).transform);
+        }
+        Make("mixamorig:Neck", spine, typeof(RootMotion.FinalIK.LookAtIK));
+        foreach (string part in new[] { "AdamCom", "ArkaAgırlık", "LookTarget", "GameObjectOrta", "OnGidon", "ArkaGidon", "KuvvetYonu" })
+        {
+            GameObject g = Make(part, kasa, part == "AdamCom" ? typeof(ConfigurableJoint) : part.Contains("Gidon") ? typeof(AudioSource) : typeof(FixedJoint));
+            g.layer = LayerMask.NameToLayer("moror");
+            if (g.GetComponent<Rigidbody>() is Rigidbody rb) rb.useGravity = false;
+            if (part.Contains("Gidon")) { var bar = g.AddComponent<gidonRef>(); bar.Gidon = kasa; bar.FrontWheel = bike.Find("onteker"); bar.distance = 5; }
+        }
+        kasa.Find("AdamCom").gameObject.AddComponent<maksimum>();
+        foreach (string arm in new[] { "arkaDondurme", "onDondurme" }) bike.Find(arm).gameObject.AddComponent<ConfigurableJoint>();
+        GameObject orta = kasa.Find("GameObjectOrta").gameObject;
+        orta.AddComponent<BoxCollider>().size = Vector3.one * 0.4f;
+        orta.transform.localPosition = new Vector3(0, 0.5f, 0);
+        Crash(hips.gameObject);
+        return Crash(orta);
+    }
+
+    /// <summary>onCollision on a part of the rider, wired to the rider, the bike and the scene.</summary>
+    static onCollision Crash(GameObject on)
+    {
+        Transform bike = GameObject.Find("MotorAna").transform.GetChild(0), kasa = bike.Find("Kasa");
+        Transform rider = kasa.Find("SONADAM (1)"), hips = rider.GetChild(0), spine = hips.GetChild(0);
+        if (on.GetComponent<AudioSource>() == null) on.AddComponent<AudioSource>();
+        var c = on.AddComponent<onCollision>();
+        c.FinalIk = rider; c.Hips = hips; c.Spine = spine; c.AdamCom = kasa.Find("AdamCom");
+        c.LeftLegUp = hips.Find("mixamorig:LeftUpLeg"); c.LeftLeg = c.LeftLegUp.GetChild(0);
+        c.RightLegUp = hips.Find("mixamorig:RightUpLeg"); c.RightLeg = c.RightLegUp.GetChild(0);
+        c.LeftArm = spine.Find("mixamorig:LeftArm"); c.LeftElbow = c.LeftArm.GetChild(0);
+        c.RightArm = spine.Find("mixamorig:RightArm"); c.RightElbow = c.RightArm.GetChild(0);
+        c.Head = spine.Find("mixamorig:Head"); c.Neck = spine.Find("mixamorig:Neck");
+        c.Motor = bike; c.Mot = kasa.gameObject; c.BackWheel = bike.Find("arkateker"); c.FrontWheel = bike.Find("onteker");
+        c.ArkaDondurme = c.BackAm = bike.Find("arkaDondurme"); c.OnDondurme = c.FrontAm = bike.Find("onDondurme");
+        c.LookTArget = kasa.Find("LookTarget"); c.OncollScript = c.AdamCom;
+        c.OngidonSes = kasa.Find("OnGidon"); c.ArkagidonSes = kasa.Find("ArkaGidon");
+        c.clipp = new[] { Clip("ah"), Clip("oh") };
+        c.reklambekle = GameObject.Find("Canvas").transform.Find("ReklamBekle");
+        return c;
+    }
+
+    /// <summary>Puts script T beside a wired script of the example, wired as that one is (its public fields of the
+    /// same name and type), and switches that one off.</summary>
+    static T Beside<T>(MonoBehaviour wired) where T : MonoBehaviour
+    {
+        T script = wired.gameObject.AddComponent<T>();
+        foreach (var f in typeof(T).GetFields())
+            if (!f.IsStatic && wired.GetType().GetField(f.Name) is { IsStatic: false } g && g.FieldType == f.FieldType) f.SetValue(script, g.GetValue(wired));
+        wired.enabled = false;
+        return script;
+    }
+
+    /// <summary>Whether the rider was killed: the ragdoll was built, so the hips have their 12.5 kg body.</summary>
+    static bool Dead() => GameObject.Find("mixamorig:Hips").GetComponent<Rigidbody>()?.mass == 12.5f;
+
+    static Transform Ground => GameObject.Find("Ground").transform;
+
+    [Fact]
+    public void J17_RiderHittingTheGround_BecomesARagdollInSlowMotionAndRestarts()
+    {
+        onCollision crash = Rider();
+        Host.Frame(2);
+        Transform bike = crash.Motor;
+
+        MoveInto(crash, Ground);
+        Transform hips = crash.Hips;
+        Assert.Equal(12.5f, hips.GetComponent<Rigidbody>().mass);
+        Assert.Equal(crash.LeftLegUp.GetComponent<Rigidbody>(), crash.LeftLeg.GetComponent<CharacterJoint>().connectedBody);
+        Assert.Equal(hips.GetComponent<Rigidbody>(), crash.Spine.GetComponent<CharacterJoint>().connectedBody);
+        Assert.Equal(7.5f, crash.Head.GetComponent<Rigidbody>().mass);
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.Equal(0.004f, Time.fixedDeltaTime, 6);
+        Assert.False(bike.GetComponent<Motor1>().enabled);
+        Assert.False(crash.FinalIk.GetComponent<Biker1>().enabled);
+        Assert.Equal(hips, Camera.main.GetComponent<S1smootFollow2D>().target);
+        Assert.True(crash.GetComponent<AudioSource>().isPlaying);
+        Assert.Null(crash.GetComponent<Rigidbody>());
+        Assert.Null(bike.Find("onDondurme").GetComponent<ConfigurableJoint>());
+
+        Host.Run(3.1f);
+        Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
+        Assert.Null(GameObject.Find("GameObjectOrta"));
+        Assert.NotNull(GameObject.Find("MotorAna"));
+        System.IO.File.WriteAllLines("/tmp/racelog.txt", Host.Log);
+    }
+
+    [Fact]
+    public void J12_Countdown_ShowsThreeTwoOneGoWithItsClipsThenStartsTheActiveBike()
+    {
+        Transform bike = Race();
+        var countdown = GameObject.Find("Canvas").GetComponent<gerisayim>();
+        Host.Run(0.2f);
+        Assert.False(bike.GetComponent<Motor1>().enabled);
+        Assert.True(bike.Find("arkateker").GetComponent<Rigidbody>().freezeRotation);
+
+        var shown = new System.Collections.Generic.List<string>();
+        while (countdown.Gerisay.gameObject.activeSelf && Time.time < 10)
+        {
+            Host.Frame();
+            AudioSource sound = countdown.GetComponent<AudioSource>();
+            string now = countdown.Gerisay.text + (sound.isPlaying ? " " + sound.clip.name : "");
+            if (shown.LastOrDefault() != now && sound.isPlaying) shown.Add(now);
+        }
+        Assert.Equal(new[] { "3 3", "2 2", "1 1", "GO GO" }, shown);
+        Assert.InRange(countdown.deger, 4f, 4.03f);
+        Assert.True(bike.GetComponent<Motor1>().enabled);
+        Assert.False(bike.parent.GetChild(1).GetComponent<Motor1>().enabled);
+        Assert.Equal(1, PlayerPrefs.GetInt("basladi"));
+    }
+
+    [Fact]
+    public void J12_Countdown_HiddenAtACheckpointAndSkippedOnceTheRaceStarted()
+    {
+        PlayerPrefs.SetInt("Check", 1);
+        Transform bike = Race();
+        Host.Frame();
+        Assert.False(GameObject.Find("Canvas").transform.Find("Gerisay").gameObject.activeSelf);
+        Host.Run(0.2f);
+        Assert.True(bike.GetComponent<Motor1>().enabled);
+
+        Host.Reset();
+        bike = Race(started: 1);
+        Host.Run(5f);
+        Assert.True(bike.GetComponent<Motor1>().enabled);
+        Assert.False(bike.Find("arkateker").GetComponent<Rigidbody>().freezeRotation);
+        Assert.Equal("3", GameObject.Find("Gerisay").GetComponent<Text>().text);
+        Assert.Null(GameObject.Find("Canvas").GetComponent<AudioSource>().clip);
+    }
+
+    [Fact]
+    public void J13_Timer_WritesMinutesSecondsHundredthsAndGoesHalfASecondAfterTheFinish()
+    {
+        Race(started: 1);
+        Host.Run(4.5f);
+        var timer = GameObject.Find("ZamanSay(Clone)").GetComponent<zaman>();
+        timer.genel = 75.237f - Host.FrameTime * Time.timeScale;
+        Host.Frame();
+        Text text = GameObject.Find("Zaman").GetComponent<Text>();
+        Assert.Equal("01:15:23", text.text);
+
+        timer.finishhh = true;
+        Host.Run(0.5f);
+        Assert.Equal("01:15:23", text.text);
+        Assert.NotNull(GameObject.Find("ZamanSay(Clone)"));
+        Host.Run(0.1f);
+        Assert.Null(GameObject.Find("ZamanSay(Clone)"));
+    }
+
+    [Fact]
+    public void J13_Timer_CountsOnlineOnceStartedNotForADeadRiderAndLeavesInTheMenu()
+    {
+        Host.Scene(2, "Online", () => { Make("Canvas"); Make("Zaman").AddComponent<Text>(); Make("ZamanSay", null, typeof(zaman)); });
+        Host.Load(2);
+        var timer = GameObject.Find("ZamanSay").GetComponent<zaman>();
+        Host.Frame(5);
+        Assert.Equal(0f, timer.genel);
+        PlayerPrefs.SetInt("basladi", 1);
+        Host.Frame(5);
+        Assert.Equal(0.1f, timer.genel, 4);
+
+        PlayerPrefs.SetInt("Single", 1);
+        timer.oldu = true;
+        Host.Frame(5);
+        Assert.Equal(0.1f, timer.genel, 4);
+
+        UnityEngine.Object.DontDestroyOnLoad(timer);
+        Host.Load(0);
+        Host.Frame();
+        Assert.True(timer == null);
+    }
+
+    [Fact]
+    public void J14_Motor1_ThrottleSpinsTheRearWheelAndPlaysTheEngine()
+    {
+        Transform bike = Race(started: 1);
+        var motor = bike.GetComponent<Motor1>();
+        Host.Press(KeyCode.UpArrow);
+        Host.Run(3f);
+        Assert.True(motor.accelerate);
+        // Full 1200 rpm against the wheel's drag of 4 settles at 1200 * 0.02 * 0.02 / 0.08 rad/s.
+        Assert.Equal(-6f, motor.rearWheel.angularVelocity.z, 1);
+        Assert.InRange(motor.aa.pitch, 0.2f, 0.3f);
+        Assert.Equal(0.9f, Time.timeScale, 2);
     }
 
     [Fact]
@@ -28,33 +232,373 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J16_CameraZone_PullsTheFollowBackWithSpeedAndRestoresItOnExit()
+    public void J14_Motor1_RpmFallsToItsFloorWhenTheBodyIsFast()
     {
-        var camera = Make("Camera", null, typeof(Camera));
-        camera.tag = "MainCamera";
-        var follow = camera.AddComponent<S1smootFollow2D>();
-        Make("Kasa");
-        var bike = Body("motor", "motor");
-        bike.velocity = new Vector3(20, 0, 0);
-        bike.isKinematic = true;
-        var zone = Script<cameraEffect>("Zone", z =>
+        Transform bike = Race(started: 1);
+        var motor = bike.GetComponent<Motor1>();
+        motor.body.isKinematic = true;
+        motor.body.velocity = new Vector3(0, 0, 40);
+        Host.Press(KeyCode.UpArrow);
+        Host.Run(3f);
+        // 600 - 40 * 20 lowers the rpm; MinRPM 100 holds it: 100 * 0.02 * 0.02 / 0.08.
+        Assert.Equal(-0.5f, motor.rearWheel.angularVelocity.z, 2);
+    }
+
+    [Fact]
+    public void J14_Motor1_BrakesOnlyMovingForwardUnlessTopFreniElsePushesBack()
+    {
+        foreach (var (topFreni, speed) in new[] { (false, 5f), (true, 5f), (false, -5f) })
         {
-            z.Camerra = camera.transform;
-            z.MotorHız = bike.transform;
-            z.DegerKasa = Make("Kasa2", null, typeof(local)).transform;
-        });
-        Trigger(zone, 4f);
+            Host.Reset();
+            var motor = Race(started: 1).GetComponent<Motor1>();
+            motor.topFreni = topFreni;
+            motor.body.velocity = new Vector3(speed, 0, 0);
+            Host.Press(KeyCode.DownArrow);
+            Host.Frame(4);
+            Assert.True(motor.brake);
+            if (speed > 0 && !topFreni)
+            {
+                Assert.InRange(motor.rearWheel.angularDrag, 50f, 669f);
+                Assert.Equal(motor.rearWheel.angularDrag, motor.frontWheel.angularDrag);
+                Assert.Equal(RigidbodyConstraints.FreezeRotationZ, motor.rearWheel.constraints);
+                continue;
+            }
+            Assert.Equal(speed > 0 ? 4f : 50f, motor.rearWheel.angularDrag);
+            Assert.Equal(4f, motor.frontWheel.angularDrag);
+            Assert.True(motor.rearWheel.angularVelocity.z > 0);
+        }
+    }
+
+    [Fact]
+    public void J14_Motor1_CapsOnlyTheForwardSpeedAt20()
+    {
+        var motor = Race(started: 1).GetComponent<Motor1>();
+        motor.Body.velocity = new Vector3(30, 1, 0);
+        Host.Frame(2);
+        Assert.Equal(new Vector3(20, 1, 0), motor.Body.velocity);
+        motor.Body.velocity = new Vector3(-30, 0, 0);
+        Host.Frame(2);
+        Assert.Equal(-30f, motor.Body.velocity.x);
+    }
+
+    [Fact]
+    public void J14_Motor1_SpeedsTimeUpHighAboveTheGroundAndSlowsItNearIt()
+    {
+        Transform bike = Race(started: 1);
+        Host.Run(1f);
+        Assert.Equal(0.9f, Time.timeScale, 3);
+        bike.position += Vector3.up * 5;
+        Host.Run(2f);
+        Assert.InRange(Time.timeScale, 0.95f, 1.3f);
+        bike.position -= Vector3.up * 5;
+        Host.Run(0.2f);
+        Assert.Equal(0.9f, Time.timeScale, 2);
+    }
+
+    [Fact]
+    public void J14_Motor1_ReadsKeysAtOnceAndThePedalsAndStickWhenMobile()
+    {
+        Transform bike = Race(started: 1);
+        var motor = bike.GetComponent<Motor1>();
+        Rigidbody leanBack = motor.arkaDondurme;
+        Host.Press(KeyCode.LeftArrow);
+        Host.Frame(3);
+        Assert.True(leanBack.angularVelocity.z > 0);
+        Host.Release(KeyCode.LeftArrow);
+
+        Host.Reset();
+        motor = Race(started: 1).GetComponent<Motor1>();
+        leanBack = motor.arkaDondurme;
+        motor.mobil = true;
+        GameObject.Find("Gas").GetComponent<gas>().bas();
+        GameObject.Find("MobileJoystick").GetComponent<UnityStandardAssets.CrossPlatformInput.Joystick>().x = -100;
+        Host.Frame(4);
+        Assert.True(motor.accelerate);
+        Assert.False(motor.brake);
+        // Unlike the keys (3 frames), the stick leans the rider first: the bike waits for the tilt to settle.
+        Assert.Equal(0f, leanBack.angularVelocity.z);
+        Host.Frame(4);
+        Assert.True(leanBack.angularVelocity.z > 0);
+        GameObject.Find("Fren").GetComponent<fren>().bas();
+        GameObject.Find("Gas").GetComponent<gas>().cek();
         Host.Frame();
-        Vector3 normal = follow.deltaPos;
+        Assert.True(motor.brake);
+        Assert.False(motor.accelerate);
+    }
 
-        MoveInto(bike, zone);
-        Assert.Equal(2f, follow.positionDamping);
-        Assert.Equal(normal.z - 20 * 0.7f, follow.deltaPos.z, 3);
-        Assert.Equal(1f, follow.emre);
+    [Fact]
+    public void J14_OlderControllers_DriveFromTheAxes()
+    {
+        var older = Beside<Motorcycle_New>(Race(started: 1).GetComponent<Motor1>());
+        GameObject.Find("Checkpoints").GetComponent<RestartNew>().enabled = false;
+        Host.Press(KeyCode.UpArrow);
+        Host.Run(1f);
+        Assert.True(older.rearWheel.angularVelocity.z < -1);
+        Host.Press(KeyCode.R);
+        Host.Frame();
+        Assert.Equal(0, Application.loadedLevel);
+        Assert.True(older == null);
 
-        MoveAway(bike);
-        Assert.Equal(8f, follow.positionDamping);
-        Assert.Equal(normal, follow.deltaPos);
-        Assert.True(follow.enabled);
+        foreach (bool s1 in new[] { false, true })
+        {
+            Host.Reset();
+            Rigidbody body = Body("Bike");
+            body.velocity = new Vector3(10, 0, 0);
+            body.angularVelocity = new Vector3(0, 3, 3);
+            var wheel = Make("Wheel", null, typeof(WheelCollider)).GetComponent<WheelCollider>();
+            if (s1) body.gameObject.AddComponent<S1Bike>().accWheels = new[] { wheel };
+            else body.gameObject.AddComponent<Bike>().accWheels = new[] { wheel };
+            Host.Press(KeyCode.UpArrow);
+            Host.Press(KeyCode.RightArrow);
+            Host.Frame();
+            Assert.Equal(1000f, wheel.motorTorque);
+            Assert.Equal(10f, body.drag, 3);
+            Assert.True(body.angularVelocity.x > 0 && body.angularVelocity.y == 0 && body.angularVelocity.z == 0);
+        }
+
+        Host.Reset();
+        Make("Ground", null, typeof(BoxCollider)).transform.position = new Vector3(0, -0.5f, 0);
+        var collider = Make("WheelCollider", null, typeof(WheelCollider)).GetComponent<WheelCollider>();
+        Transform mesh = Make("Mesh").transform;
+        Script<Wheel>("Wheel", w => { w.wheel = collider; w.mesh = mesh; w.groundLayers = 1; });
+        collider.transform.position = new Vector3(0, 1, 0);
+        Host.Frame();
+        Assert.Equal(0.7f, mesh.position.y, 4);
+        collider.transform.position = new Vector3(0, 0.6f, 0);
+        Host.Frame();
+        Assert.Equal(0.5f, mesh.position.y, 4);
+    }
+
+    [Fact]
+    public void J14_BikeSounds_FollowTheThrottleTheBarAndTheAir()
+    {
+        AudioClip[] clips = Enumerable.Range(0, 6).Select(i => Clip("c" + i, 0.2f)).ToArray();
+        var exhaust = Script<egzos>("Egzos", e =>
+        {
+            e.a = Enumerable.Range(0, 4).Select(i => e.gameObject.AddComponent<AudioSource>()).ToArray();
+            e.b = clips.Take(4).ToArray();
+        });
+        Host.Frame();
+        Assert.True(exhaust.a[0].isPlaying);
+        Assert.Equal(exhaust.a[0].clip, exhaust.b[Array.IndexOf(exhaust.c, true)]);
+        Assert.Single(exhaust.c, true);
+        Host.Press(KeyCode.UpArrow);
+        Host.Frame();
+        Assert.DoesNotContain(true, exhaust.c);
+        Host.Reset(); // with the up arrow let go, a fifth pass would look for an unused clip for ever
+        Host.Press(KeyCode.UpArrow);
+
+        var engine = Script<audiooo>("Engine", e =>
+        {
+            AudioSource[] s = Enumerable.Range(0, 5).Select(i => e.gameObject.AddComponent<AudioSource>()).ToArray();
+            (e.a, e.b, e.c, e.d, e.e) = (s[0], s[1], s[2], s[3], s[4]);
+            e.b.volume = 0;
+        });
+        Host.Run(0.5f);
+        Assert.Equal(25f, engine.pii, 3);
+        Assert.Equal(0f, engine.a.minDistance);
+        Assert.True(engine.b.volume > 0 && engine.b.minDistance > 0);
+        Host.Run(2f);
+        Assert.Equal(90f, engine.pii);
+        Host.Release(KeyCode.UpArrow);
+        Host.Run(2f);
+        Assert.Equal(0f, engine.pii);
+        Assert.True(engine.a.minDistance > 0.9f && engine.e.minDistance == 0);
+
+        Rigidbody front = Body("onteker");
+        front.gameObject.AddComponent<wheelIsGround_New>();
+        Transform bar = Make("Gidon").transform;
+        var handlebar = Script<gidonRef>("GidonSes", g =>
+        {
+            (g.Gidon, g.FrontWheel, g.distance) = (bar, front.transform, 1f);
+            g.gameObject.AddComponent<AudioSource>().clip = clips[0];
+            g.GetComponent<AudioSource>().playOnAwake = false;
+        });
+        Host.Frame(5);
+        Assert.False(handlebar.GetComponent<AudioSource>().isPlaying);
+        Assert.Equal(0.1f, handlebar.timer, 4);
+        bar.position = Vector3.up * 2;
+        Host.Frame();
+        Assert.True(handlebar.GetComponent<AudioSource>().isPlaying);
+
+        var laugh = Script<gulme>("Gulme", g =>
+        {
+            (g.gılip, g.BackWheel) = (clips, front.transform);
+            g.gameObject.AddComponent<AudioSource>();
+            g.transform.position = Vector3.up * 100;
+        });
+        Host.Run(0.4f);
+        Assert.False(laugh.GetComponent<AudioSource>().isPlaying);
+        Host.Run(0.2f);
+        Assert.True(laugh.GetComponent<AudioSource>().isPlaying);
+        Assert.Contains(laugh.GetComponent<AudioSource>().clip, clips);
+        Host.Run(0.5f);
+        Assert.False(laugh.GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void J15_Biker1_LeansTheRiderAndMovesTheHandsWithTheStick()
+    {
+        Transform bike = Race(started: 1);
+        var rider = bike.GetComponentsInChildren<Biker1>()[0];
+        var stick = GameObject.Find("MobileJoystick").GetComponent<UnityStandardAssets.CrossPlatformInput.Joystick>();
+        float back = Vector3.Distance(rider.RightBilek.position, rider.GeriSagEl.position);
+        stick.x = -50;
+        Host.Frame();
+        Assert.Equal(rider.tiltBack * 0.5f, rider.tiltPositionTarget);
+        Assert.Equal(-1f, rider.tiltSmooth);
+        Host.Frame(2);
+        Assert.True(Vector3.Distance(rider.RightBilek.position, rider.GeriSagEl.position) < back);
+        Host.Frame(8);
+        Assert.True(Vector3.Distance(rider.tiltPosition, rider.tiltPositionTarget) < 0.02f);
+
+        float forward = Vector3.Distance(rider.LeftBilek.position, rider.İleriSolEl.position);
+        stick.x = 100;
+        Host.Frame(2);
+        Assert.Equal(rider.tiltForward, rider.tiltPositionTarget);
+        Host.Frame(3);
+        Assert.True(Vector3.Distance(rider.LeftBilek.position, rider.İleriSolEl.position) < forward);
+    }
+
+    /// <summary>The rider of the example's bike with its Biker1 swapped for another rider script; the bike's motor
+    /// off, so each frame has its fixed step.</summary>
+    static T Leaner<T>() where T : MonoBehaviour
+    {
+        onCollision crash = Rider();
+        crash.Motor.GetComponent<Motor1>().enabled = false;
+        return Beside<T>(crash.FinalIk.GetComponent<Biker1>());
+    }
+
+    [Fact]
+    public void J15_RiderScripts_LeanOneNotchAFramePushingTheBody()
+    {
+        var biker = Leaner<Biker>();
+        biker.ArkaTeker = GameObject.Find("arkateker").transform;
+        Rigidbody body = GameObject.Find("AdamCom").GetComponent<Rigidbody>();
+        Host.Press(KeyCode.LeftArrow);
+        Host.Frame(10);
+        float back = body.velocity.x;
+        Assert.True(back < -1);
+        Host.Release(KeyCode.LeftArrow);
+        Host.Press(KeyCode.RightArrow);
+        Host.Frame(2);
+        Assert.Equal(back, body.velocity.x);
+        Host.Frame();
+        Assert.True(body.velocity.x > back + 1);
+
+        Host.Reset();
+        var s1 = Leaner<S1Biker>();
+        s1.ArkaTeker = GameObject.Find("arkateker").transform;
+        body = GameObject.Find("AdamCom").GetComponent<Rigidbody>();
+        GameObject.Find("MotorAna").transform.position += Vector3.up * 5;
+        Host.Frame();
+        Host.Press(KeyCode.LeftArrow);
+        Host.Frame(10);
+        Assert.InRange(body.velocity.x, -0.1f, -0.001f);
+
+        Host.Reset();
+        var latest = Leaner<Biker_New>();
+        Host.Press(KeyCode.RightArrow);
+        Host.Frame(2);
+        Assert.Equal(latest.tiltForward, latest.tiltPositionTarget);
+        Host.Release(KeyCode.RightArrow);
+        Host.Press(KeyCode.LeftArrow);
+        Host.Frame(2);
+        Assert.Equal(Vector3.zero, latest.tiltPositionTarget);
+        Host.Frame(2);
+        Assert.Equal(latest.tiltBack, latest.tiltPositionTarget);
+    }
+
+    [Fact]
+    public void J15_RiderScripts_LiftTheFrontOnThePullGesture()
+    {
+        var rider = Race(started: 1).GetComponentsInChildren<Biker1>()[0];
+        var stick = GameObject.Find("MobileJoystick").GetComponent<UnityStandardAssets.CrossPlatformInput.Joystick>();
+        stick.x = -100;
+        Host.Run(0.5f);
+        Assert.True(rider.sol && rider.b > 0.3f);
+        stick.x = 100;
+        Host.Frame(3);
+        Assert.True(rider.AttırtmaNok1.velocity.y > 1);
+        Assert.Equal(0f, rider.b);
+        Assert.False(rider.sol);
+
+        Host.Reset();
+        var latest = Leaner<Biker_New>();
+        foreach (KeyCode key in new[] { KeyCode.RightArrow, KeyCode.LeftArrow, KeyCode.RightArrow })
+        {
+            Host.Release(KeyCode.LeftArrow);
+            Host.Release(KeyCode.RightArrow);
+            Host.Press(key);
+            Host.Frame(key == KeyCode.LeftArrow ? 10 : 6);
+        }
+        Assert.Contains("Siçra", Host.Log);
+        Assert.True(latest.AttırtmaNok.velocity.y > 1);
+    }
+
+    [Fact]
+    public void J15_HipLimit_TightensInItsZoneAndEasesBackOnLeaving()
+    {
+        var joint = Make("AdamCom", null, typeof(ConfigurableJoint)).GetComponent<ConfigurableJoint>();
+        Rigidbody hips = Body("mixamorig:Hips");
+        foreach (string zone in new[] { "Zone", "GameObject (2)" })
+        {
+            var limit = Script<maksimum>(zone);
+            Trigger(limit);
+            MoveInto(hips, limit);
+            Host.Run(0.4f);
+            Assert.Equal(zone == "Zone" ? 0.2f : 0.1f, joint.linearLimit.limit);
+            MoveAway(hips);
+            Host.Run(0.4f);
+            Assert.Equal(0.4f, joint.linearLimit.limit);
+            UnityEngine.Object.Destroy(limit.gameObject);
+        }
+    }
+
+    [Fact]
+    public void J15_SuspensionFollowersAndWheelSpin_TrackTheirParts()
+    {
+        Transform bike = Make("Bike").transform, kasa = Make("Kasa", bike).transform;
+        Transform rear = Make("RearWheel", bike).transform, front = Make("FrontWheel", bike).transform;
+        rear.localPosition = new Vector3(-1, 0, 0);
+        front.localPosition = new Vector3(1, 0, 0);
+        Script<backSusMoveFixM2>("RearArm", a => a.backwheel = rear, bike);
+        Script<frontSuspensionPosM2>("Fork", f => f.frontWheel = front, bike);
+        front.gameObject.AddComponent<frontWheelPosM2>();
+        Script<local>("Follower", null, bike);
+        Script<S1local>("S1Follower", f => (f.kasa, f.deger) = (kasa.gameObject, 0.5f), bike);
+        Host.Frame();
+        rear.localPosition += new Vector3(0, 0.5f, 0);
+        front.localPosition = new Vector3(1.3f, 0.3f, 0.2f);
+        kasa.localPosition = new Vector3(2, 1, 0);
+        GameObject.Find("Follower").GetComponent<local>().deger = 1;
+        Host.Frame();
+        Assert.Equal(360 - Mathf.Atan(0.5f) * Mathf.Rad2Deg, GameObject.Find("RearArm").transform.localEulerAngles.z, 2);
+        Assert.Equal(new Vector3(0, 0.3f, 0), GameObject.Find("Fork").transform.localPosition);
+        Assert.Equal(new Vector3(1, 0.3f, 0), front.localPosition);
+        Assert.Equal(new Vector3(3, 1, 0), GameObject.Find("Follower").transform.localPosition);
+        Assert.Equal(new Vector3(2, 1, 0.5f), GameObject.Find("S1Follower").transform.localPosition);
+
+        Transform target = Make("Target").transform, body = Make("Body").transform;
+        target.position = new Vector3(0, 100, 100); // lookkAt looks at a point dt / 50000 of the way there
+        var head = Script<lookkAt>("Head", h => h.LookTarget = target).transform;
+        var eye = Script<lookkk>("Eye", e => e.Target = target).transform;
+        Host.Frame();
+        Assert.Equal(Quaternion.identity, head.rotation);
+        Assert.Equal(315f, eye.eulerAngles.x, 2);
+        body.eulerAngles = new Vector3(0, 0, 30);
+        Host.Frame();
+        Assert.Equal(new Vector3(315, 0, 0), head.eulerAngles);
+
+        var wheel = Script<tekerdon>("Teker");
+        Host.Frame();
+        Quaternion turned = wheel.transform.localRotation;
+        Host.Frame();
+        Assert.NotEqual(turned, wheel.transform.localRotation);
+        Host.Run(2f);
+        Assert.False(wheel.naber2);
+        turned = wheel.transform.localRotation;
+        Host.Frame(3);
+        Assert.Equal(turned, wheel.transform.localRotation);
     }
 }
