@@ -73,11 +73,11 @@ public class RaceTests : GameTest
         return c;
     }
 
-    /// <summary>Puts script T beside a wired script of the example, wired as that one is (its public fields of the
+    /// <summary>Puts script T beside (or on another object than) a wired script, wired as that one is (its public fields of the
     /// same name and type), and switches that one off.</summary>
-    static T Beside<T>(MonoBehaviour wired) where T : MonoBehaviour
+    static T Beside<T>(MonoBehaviour wired, GameObject on = null) where T : MonoBehaviour
     {
-        T script = wired.gameObject.AddComponent<T>();
+        T script = (on ?? wired.gameObject).AddComponent<T>();
         foreach (var f in typeof(T).GetFields())
             if (!f.IsStatic && wired.GetType().GetField(f.Name) is { IsStatic: false } g && g.FieldType == f.FieldType) f.SetValue(script, g.GetValue(wired));
         wired.enabled = false;
@@ -89,10 +89,14 @@ public class RaceTests : GameTest
 
     static Transform Ground => GameObject.Find("Ground").transform;
 
+    /// <summary>The race's timer, as RestartNew spawns it.</summary>
+    static zaman Timer() => ((GameObject)UnityEngine.Object.Instantiate(GameObject.Find("Checkpoints").GetComponent<RestartNew>().zaman)).GetComponent<zaman>();
+
     [Fact]
     public void J17_RiderHittingTheGround_BecomesARagdollInSlowMotionAndRestarts()
     {
         onCollision crash = Rider();
+        crash.gameObject.AddComponent<yerdene>();
         Host.Frame(2);
         Transform bike = crash.Motor;
 
@@ -110,12 +114,13 @@ public class RaceTests : GameTest
         Assert.True(crash.GetComponent<AudioSource>().isPlaying);
         Assert.Null(crash.GetComponent<Rigidbody>());
         Assert.Null(bike.Find("onDondurme").GetComponent<ConfigurableJoint>());
+        Host.Frame();
+        Assert.Contains("0", Host.Log); // yerdene: the upward impact of the resting contact
 
         Host.Run(3.1f);
         Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
         Assert.Null(GameObject.Find("GameObjectOrta"));
         Assert.NotNull(GameObject.Find("MotorAna"));
-        System.IO.File.WriteAllLines("/tmp/racelog.txt", Host.Log);
     }
 
     [Fact]
@@ -600,5 +605,571 @@ public class RaceTests : GameTest
         turned = wheel.transform.localRotation;
         Host.Frame(3);
         Assert.Equal(turned, wheel.transform.localRotation);
+    }
+
+    [Fact]
+    public void J17_Crash_OpensTheAdvertWaitOnTheFirstDeathOrARunBeatingTheLastBy100()
+    {
+        foreach (var (deaths, last, run, opens, kept) in new[] { (1, 0f, 0f, true, 0f), (0, 250f, 360f, true, 360f), (0, 250f, 340f, false, 250f), (0, 0f, 50f, false, 50f) })
+        {
+            Host.Reset();
+            PlayerPrefs.SetInt("OlmeSayisi", deaths);
+            PlayerPrefs.SetFloat("SonOlum", last);
+            onCollision crash = Rider();
+            zaman timer = Timer();
+            Host.Frame();
+            timer.genel = run;
+            MoveInto(crash, Ground);
+            Assert.Equal(opens, crash.reklambekle.gameObject.activeSelf);
+            Assert.Equal(kept, PlayerPrefs.GetFloat("SonOlum"), 0);
+        }
+    }
+
+    [Fact]
+    public void J17_Crash_BuildsTheRagdollOnlyOnce()
+    {
+        onCollision crash = Rider();
+        Host.Frame();
+        MoveInto(crash, Ground);
+        MoveInto(crash.Hips, Ground);
+        crash.Olme();
+        Host.Frame();
+        Assert.Single(crash.LeftLeg.GetComponents<CharacterJoint>());
+        Assert.Single(crash.Hips.GetComponents<Rigidbody>());
+
+        Host.Reset();
+        crash = Rider();
+        Beside<S1Biker>(crash.FinalIk.GetComponent<Biker1>());
+        var s1 = Beside<S1onCollision>(crash, crash.Head.gameObject);
+        Host.Frame();
+        MoveInto(s1, Ground);
+        Assert.False(crash.FinalIk.GetComponent<S1Biker>().enabled);
+        Assert.Equal(12.5f, crash.Hips.GetComponent<Rigidbody>().mass);
+        Assert.Equal(crash.RightArm.GetComponent<Rigidbody>(), crash.RightElbow.GetComponent<CharacterJoint>().connectedBody);
+        MoveAway(s1);
+        MoveInto(s1, Ground);
+        Assert.Single(crash.RightElbow.GetComponents<CharacterJoint>());
+    }
+
+    [Fact]
+    public void J17_Crash_InSkillScene22_ReloadsAtOnceOffTheDeeekGroundWithoutAdvertOrRecord()
+    {
+        PlayerPrefs.SetInt("OlmeSayisi", 1);
+        onCollision crash = Rider(22);
+        Ground.name = "deeek";
+        zaman timer = Timer();
+        Host.Frame();
+        timer.genel = 50;
+        MoveInto(crash, GameObject.Find("deeek").transform);
+        Assert.True(Dead());
+        Assert.NotNull(GameObject.Find("GameObjectOrta"));
+        Assert.False(crash.reklambekle.gameObject.activeSelf);
+        Assert.Equal(0f, PlayerPrefs.GetFloat("SonOlum"));
+
+        Host.Reset();
+        crash = Rider(22);
+        Host.Frame();
+        MoveInto(crash, Ground);
+        Assert.Null(GameObject.Find("GameObjectOrta"));
+        Assert.Equal(22, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void J16_Follow2D_EasesTheMainCameraToTheBikesTarget()
+    {
+        Transform bike = Race(started: 1), target = bike.Find("cameraTarget");
+        Transform camera = Camera.main.transform;
+        var follow = camera.GetComponent<S1smootFollow2D>();
+        Host.Run(1f);
+        Assert.Equal(target, follow.target);
+        Vector3 offset = Vector3.forward * 10 + follow.deltaPos;
+        Assert.True(Vector3.Distance(target.position + offset, camera.position) < 0.01f);
+        bike.position += Vector3.right * 10;
+        Host.Frame();
+        Assert.InRange(camera.position.x, target.position.x + offset.x - 9, target.position.x + offset.x - 1);
+        Host.Run(1f);
+        Assert.True(Vector3.Distance(target.position + offset, camera.position) < 0.01f);
+    }
+
+    [Fact]
+    public void J16_Cameras_FindALateTargetFollowBehindAndTakeTheZonesViews()
+    {
+        var camera = Make("Camera", null, typeof(Camera));
+        camera.tag = "MainCamera";
+        var follow = camera.AddComponent<S1smootFollow2D>();
+        Host.Frame();
+        Assert.Contains("SmoothFollow2D: no target", Host.Log);
+        Transform target = Make("cameraTarget").transform;
+        Host.Frame();
+        Assert.Equal(target, follow.target);
+
+        var behind = Script<SmoothFollow>("Chase", c => c.target = target);
+        target.position = new Vector3(0, 0, 50);
+        Host.Frame();
+        Assert.True(Vector3.Distance(new Vector3(0, 0.2f, 40), behind.transform.position) < 1e-4f);
+        Assert.True(behind.transform.forward.z > 0.99f);
+
+        Rigidbody bike = Body("motor", "motor");
+        var far = Script<camerauzak>("Far", z => z.kamMes = new Vector3(0, 2, -30));
+        Trigger(far);
+        MoveInto(bike, far);
+        MoveAway(bike);
+        Assert.Equal(new Vector3(0, 2, -30), follow.deltaPos);
+
+        Transform fixedView = Make("View").transform;
+        fixedView.position = new Vector3(5, 5, 5);
+        foreach (bool still in new[] { true, false })
+        {
+            var zone = Script<cameraEffect>("Zone", z =>
+            {
+                (z.Camerra, z.MotorHız, z.hız, z.deger) = (camera.transform, bike.transform, false, 50);
+                (z.sabit, z.StaticCamera, z.xyzManuel, z.SmootPos) = (still, fixedView, !still, new Vector3(1, 1, -5));
+            });
+            Trigger(zone);
+            Vector3 normal = follow.deltaPos;
+            MoveInto(bike, zone);
+            Host.Frame();
+            if (still) Assert.False(follow.enabled);
+            if (still) Assert.Equal(fixedView.position, camera.transform.position);
+            else Assert.Equal(new Vector3(1, 1, -5), follow.deltaPos);
+            if (!still) Assert.InRange(follow.emre, 1.01f, 3f);
+            MoveAway(bike);
+            Assert.True(follow.enabled);
+            Assert.Equal(normal, follow.deltaPos);
+            UnityEngine.Object.Destroy(zone.gameObject);
+        }
+    }
+
+    [Fact]
+    public void J16_CameraZone_PullsTheFollowBackWithSpeedAndRestoresItOnExit()
+    {
+        var camera = Make("Camera", null, typeof(Camera));
+        camera.tag = "MainCamera";
+        var follow = camera.AddComponent<S1smootFollow2D>();
+        Make("Kasa");
+        var bike = Body("motor", "motor");
+        bike.velocity = new Vector3(20, 0, 0);
+        bike.isKinematic = true;
+        var zone = Script<cameraEffect>("Zone", z =>
+        {
+            z.Camerra = camera.transform;
+            z.MotorHız = bike.transform;
+            z.DegerKasa = Make("Kasa2", null, typeof(local)).transform;
+        });
+        Trigger(zone, 4f);
+        Host.Frame();
+        Vector3 normal = follow.deltaPos;
+
+        MoveInto(bike, zone);
+        Assert.Equal(2f, follow.positionDamping);
+        Assert.Equal(normal.z - 20 * 0.7f, follow.deltaPos.z, 3);
+        Assert.Equal(1f, follow.emre);
+
+        MoveAway(bike);
+        Assert.Equal(8f, follow.positionDamping);
+        Assert.Equal(normal, follow.deltaPos);
+        Assert.True(follow.enabled);
+    }
+
+    [Fact]
+    public void J18_Flame_KillsTheRiderThroughOlmeWhenTheBikeTouchesIt()
+    {
+        onCollision crash = Rider();
+        var flame = Script<a3AlevCarpma>("Alev");
+        Trigger(flame).transform.position = Vector3.up * 20;
+        Host.Frame();
+        MoveInto(crash.FrontWheel, flame);
+        Assert.False(Dead());
+        MoveInto(crash.Mot.transform, flame);
+        Assert.True(Dead());
+        Assert.True(crash.Hips.GetComponent<onCollision>().oldu);
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.False(crash.Motor.GetComponent<Motor1>().enabled);
+        Assert.Equal(crash.Hips, Camera.main.GetComponent<S1smootFollow2D>().target);
+    }
+
+    [Fact]
+    public void J18_Hazards_KillOnlyOnTheirOwnTouch()
+    {
+        onCollision crash = Rider();
+        var pit = Script<a1OlumIcin>("Pit", p => p.motor = crash.gameObject);
+        Trigger(pit).transform.position = Vector3.up * 20;
+        Host.Frame();
+        MoveInto(crash.BackWheel, pit);
+        Assert.False(Dead());
+        MoveInto(crash.FrontWheel, pit);
+        Assert.True(Dead());
+
+        Host.Reset();
+        crash = Rider();
+        var saw = Script<rottate>("Testere", r => { Make("Blade", r.transform); Make("Sparks", r.transform).SetActive(false); });
+        saw.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+        saw.transform.position = Vector3.up * 20;
+        Host.Frame();
+        MoveInto(crash.Mot.transform, saw);
+        Assert.False(Dead());
+        MoveAway(crash.Mot.transform);
+        crash.Motor.parent.parent = Make("Motorlarsingle").transform;
+        MoveInto(crash.Mot.transform, saw);
+        Assert.True(Dead());
+        Assert.Equal(200f, saw.GetComponent<SphereCollider>().radius);
+        Assert.True(saw.transform.GetChild(1).gameObject.activeSelf);
+
+        foreach (bool fromOutside in new[] { false, true })
+        {
+            Host.Reset();
+            crash = Rider();
+            Crash(Make("MOTOR"));
+            var mine = Script<SS1MayinPatlama>("Mayin", m =>
+            {
+                m.gameObject.AddComponent<SphereCollider>();
+                m.gameObject.AddComponent<Rigidbody>().useGravity = false;
+                m.gameObject.AddComponent<MeshRenderer>();
+                Make("Kabuk", m.transform, typeof(MeshRenderer));
+                Make("Patlama", m.transform).SetActive(false);
+            });
+            mine.transform.position = Vector3.up * 20;
+            Host.Frame();
+            if (fromOutside) mine.boom();
+            else
+            {
+                MoveInto(crash.BackAm, mine);
+                Assert.False(Dead());
+                MoveInto(crash.Head, mine);
+            }
+            Assert.True(Dead());
+            Assert.Equal(100f, mine.GetComponent<SphereCollider>().radius);
+            Assert.False(mine.GetComponent<MeshRenderer>().enabled || mine.transform.GetChild(0).GetComponent<MeshRenderer>().enabled);
+            Assert.True(mine.transform.GetChild(1).gameObject.activeSelf);
+        }
+        Host.Run(3.1f); // 0.6 s in the slow motion
+        Assert.False(GameObject.Find("Mayin").transform.GetChild(1).gameObject.activeSelf);
+        Assert.False(GameObject.Find("Mayin").GetComponent<SphereCollider>().enabled);
+
+        foreach (bool red in new[] { true, false })
+        {
+            Host.Reset();
+            Rider();
+            var pad = Script<a3skill3redblue>("Pad", p => (p.red, p.blue, p.motorana) = (red, !red, GameObject.Find("MotorAna").transform));
+            pad.gameObject.AddComponent<BoxCollider>();
+            Rigidbody safe = Body(red ? "BackWheel" : "FrontWheel"), lethal = Body(red ? "FrontWheel" : "BackWheel");
+            Host.Frame();
+            MoveInto(safe, pad);
+            Host.Frame();
+            Assert.False(Dead());
+            MoveInto(lethal, pad);
+            Host.Frame();
+            Assert.True(Dead());
+        }
+    }
+
+    [Fact]
+    public void J18_ColourPads_ChangeByLevelAndKillUnderTheWrongWheel()
+    {
+        Rider();
+        Crash(GameObject.Find("mixamorig:Head"));
+        Material red = new Material(), blue = new Material(), grey = new Material();
+        Rigidbody front = Body("FrontWheel"), back = Body("BackWheel");
+        emrescript Pad(int level, bool blueToRed, bool redToBlue, bool isGrey) => Script<emrescript>("Pad" + level, p =>
+        {
+            (p.lvl_deger, p.Maviden_Kirmizi, p.Kirmizidan_Mavi, p.gri) = (level, blueToRed, redToBlue, isGrey);
+            (p.kırmızı, p.mavi, p.zemin, p.MotorAna) = (red, blue, grey, GameObject.Find("MotorAna"));
+            p.gameObject.AddComponent<BoxCollider>();
+            p.gameObject.AddComponent<MeshRenderer>();
+            p.transform.position = Vector3.up * 10 * level;
+        });
+        var one = Pad(1, true, false, false);
+        var two = Pad(2, false, true, false);
+        var three = Pad(3, false, false, true);
+        var four = Pad(4, false, false, true);
+        void Touch(Rigidbody wheel, emrescript pad) { MoveInto(wheel, pad); Host.Frame(); MoveAway(wheel); }
+        Host.Frame();
+        Touch(front, one);
+        Assert.Equal(red, one.GetComponent<Renderer>().sharedMaterial);
+        Assert.True(one.Kirmizidan_Mavi && !one.Maviden_Kirmizi);
+        Touch(back, two);
+        Assert.Equal(blue, two.GetComponent<Renderer>().sharedMaterial);
+        Assert.True(two.Maviden_Kirmizi && !two.Kirmizidan_Mavi);
+        Touch(front, three);
+        Touch(back, three);
+        Assert.Equal(grey, three.GetComponent<Renderer>().sharedMaterial);
+        Assert.False(Dead());
+        Touch(front, four);
+        Assert.True(Dead());
+    }
+
+    [Fact]
+    public void J18_FallZone_KillsAndRestartsOnceWhenBikeAndRiderFallTogether()
+    {
+        onCollision crash = Rider();
+        crash.Hips.tag = "Adam";
+        var fall = Script<boslukolme>("Bosluk");
+        Trigger(fall, 3).transform.position = Vector3.up * 20;
+        Host.Frame();
+        MoveInto(crash.Motor, fall);
+        Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
+        Assert.Null(GameObject.Find("GameObjectOrta"));
+    }
+
+    [Fact]
+    public void J19_Checkpoint_ReachedThenRestartWithR_PutsTheBikeThereAndCountsADeath()
+    {
+        Transform bike = Race(started: 1);
+        Transform checkpoint = GameObject.Find("Checkpoint1").transform;
+        MoveInto(bike.Find("Kasa"), checkpoint);
+        Assert.Equal(1, PlayerPrefs.GetInt("Check"));
+
+        Host.Press(KeyCode.R);
+        Host.Frame();
+        Host.Release(KeyCode.R);
+        Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
+        GameObject.Find("Checkpoint1").GetComponent<BoxCollider>().center = new Vector3(0, 2, 0);
+        bike = GameObject.Find("MotorAna").transform.GetChild(0);
+        while (bike.position.x < 1 && Time.time < 20) Host.Frame();
+        Assert.Equal(new Vector3(RaceScene.CheckpointX, 2, 0), bike.position);
+        Assert.Equal(new Vector3(RaceScene.CheckpointX, 0, 0), Camera.main.transform.position);
+        Assert.Null(GameObject.Find("Gerisay")); // the countdown hides at a checkpoint
+    }
+
+    [Fact]
+    public void J19_RestartNew_KeysAndHandlersEachResetTheirShare()
+    {
+        foreach (string way in new[] { "R", "T", "Resstar", "Yeniden" })
+        {
+            Host.Reset();
+            PlayerPrefs.SetInt("Check", 1); PlayerPrefs.SetInt("OlmeSayisi", 2); PlayerPrefs.SetFloat("SonOlum", 80);
+            Race(started: 1);
+            zaman timer = Timer();
+            var restart = GameObject.Find("Checkpoints").GetComponent<RestartNew>();
+            Host.Run(way == "R" ? 4.5f : 0.1f);
+            Assert.Equal(timer.gameObject, restart.zamansay); // found at the start, so none is spawned at 4 s
+            if (way == "Resstar")
+            {
+                restart.Rekbek.gameObject.SetActive(true);
+                restart.Resstar();
+                Host.Frame();
+                Assert.Equal(2, PlayerPrefs.GetInt("OlmeSayisi"));
+                restart.Rekbek.gameObject.SetActive(false);
+                restart.Resstar();
+            }
+            else if (way == "Yeniden") { UnityEngine.Object.DontDestroyOnLoad(timer); restart.Yeniden(); } // kept since a death
+            else Host.Press(way == "R" ? KeyCode.R : KeyCode.T);
+            Host.Frame();
+            Assert.NotEqual(restart, GameObject.Find("Checkpoints").GetComponent<RestartNew>());
+            Assert.Equal(way == "T" || way == "Yeniden" ? 0 : 1, PlayerPrefs.GetInt("Check"));
+            Assert.Equal(way == "T" ? 2 : way == "Yeniden" ? 0 : 3, PlayerPrefs.GetInt("OlmeSayisi"));
+            Assert.Equal(way == "Yeniden" ? 0 : 80, PlayerPrefs.GetFloat("SonOlum"));
+            Assert.Equal(way == "Yeniden" ? 0 : 1, PlayerPrefs.GetInt("basladi"));
+            Assert.Equal(way != "T", timer != null);
+            if (way == "Yeniden") Assert.Equal(0f, timer.genel, 1);
+        }
+    }
+
+    [Fact]
+    public void J19_FinishResetters_PutTheBikeBackOnTheTriggerOrR()
+    {
+        foreach (bool s1 in new[] { false, true })
+        {
+            Host.Reset();
+            Make("Camera", null, typeof(Camera)).tag = "MainCamera";
+            Rigidbody bike = Body("Bike");
+            Component reset = s1 ? Script<S1Finish>("Reset", f => f.bike = bike) : Script<Finish>("Reset", f => f.bike = bike);
+            Trigger(reset).transform.position = Vector3.up * 50;
+            Host.Frame();
+            bike.velocity = Vector3.one;
+            bike.transform.rotation = Quaternion.Euler(0, 0, 40);
+            Camera.main.transform.position = Vector3.one;
+            if (s1) { bike.position = Vector3.zero; Host.Press(KeyCode.R); Host.Frame(); }
+            else MoveInto(bike, reset);
+            Assert.Equal(new Vector3(1000, 1000, 1000), bike.position);
+            Assert.Equal(Vector3.zero, bike.velocity + bike.angularVelocity);
+            Assert.Equal(Quaternion.identity, bike.rotation);
+            Assert.Equal(Vector3.zero, Camera.main.transform.position);
+        }
+    }
+
+    [Fact]
+    public void J20_Finish_PaysUnlocksReportsAndCountsThePrizeUp()
+    {
+        PlayerPrefs.SetInt("OlmeSayisi", 2);
+        PlayerPrefs.SetInt("Puan", 100);
+        Host.SignIn();
+        Transform bike = Race(started: 1);
+        Host.Run(6f);
+        var end = GameObject.Find("Finish").GetComponent<finish>();
+        Assert.NotNull(end.zaman);
+        MoveInto(bike.Find("Kasa"), end);
+        Assert.Equal(48000, PlayerPrefs.GetInt("AnaaPara")); // under super: 50000 less 1000 a death
+        Assert.Equal(1, PlayerPrefs.GetInt("UnlockMissionLevel2"));
+        Assert.Equal(4900, PlayerPrefs.GetInt("Puan"));
+        Assert.Equal(4900, Host.ReportedScores.Single().score);
+        Assert.False(bike.GetComponent<Motor1>().enabled);
+        Assert.True(end.Finis.gameObject.activeSelf && end.FireWorks1.gameObject.activeSelf && end.ipson2.gameObject.activeSelf);
+        Assert.False(end.ip1.gameObject.activeSelf || end.Geri.gameObject.activeSelf || end.resttartt.gameObject.activeSelf);
+        Host.Frame(5);
+        Assert.InRange(int.Parse(end.prize.text.Substring("Prize : ".Length)), 4, 100);
+        Host.Run(2.5f);
+        Assert.True(end.RekBek.gameObject.activeSelf);
+        Assert.Null(GameObject.Find("ZamanSay(Clone)"));
+    }
+
+    [Fact]
+    public void J20_Finish_PaysByTimeTierLessDeathsNeverBelowZeroAndUnlocksByScene()
+    {
+        foreach (var (time, deaths, skill, pay) in new[] { (11f, 3, false, 22000), (14f, 0, false, 12000), (20f, 7, false, 0), (20f, 2, true, 48000) })
+        {
+            Host.Reset();
+            PlayerPrefs.SetInt("OlmeSayisi", deaths);
+            Transform bike = Race(skill ? 12 : 3, 1);
+            var end = GameObject.Find("Finish").GetComponent<finish>();
+            zaman timer = Timer();
+            (end.Skill, end.zaman) = (skill, timer.transform); // zaman as its lookup finds it
+            Host.Frame();
+            timer.genel = time;
+            MoveInto(bike.Find("Kasa"), end);
+            Host.Frame(); // at time scale 0.9 a frame may pass without a physics step
+            Assert.Equal(pay, PlayerPrefs.GetInt("AnaaPara"));
+            Assert.Equal(1, PlayerPrefs.GetInt(skill ? "UnlockSkillLevel3" : "UnlockMissionLevel4"));
+        }
+    }
+
+    [Fact]
+    public void J20_Finish_OnlineLosesToLayer16AndPaysTheTournamentPrizeOnce()
+    {
+        PlayerPrefs.SetInt("tournemen", 2);
+        Transform kasa = Race(started: 1).Find("Kasa");
+        PlayerPrefs.SetInt("Single", 0);
+        var online = Make("multiControl").AddComponent<photonn>();
+        online.enabled = false; // the online race controller: only its flag is read here
+        var end = GameObject.Find("Finish").GetComponent<finish>();
+        Text result = end.Finis.GetChild(0).GetComponent<Text>();
+        Rigidbody rival = Body("Rakip");
+        rival.gameObject.layer = 16;
+        MoveInto(rival, end);
+        Assert.Equal("    You lose", result.text);
+        Assert.False(online.oncce || end.Finis.GetChild(1).gameObject.activeSelf || end.Finis.GetChild(2).gameObject.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("AnaaPara"));
+        MoveAway(rival);
+        MoveInto(kasa, end);
+        MoveAway(kasa);
+        MoveInto(kasa, end);
+        Assert.Equal("    You win", result.text);
+        Assert.Equal("Prize : 60000", end.prize.text);
+        Assert.Equal(60000, PlayerPrefs.GetInt("AnaaPara"));
+    }
+
+    /// <summary>The in-game menu (five panels) and the back button's script, on the race with its rider.</summary>
+    static backk Menu(out onCollision crash)
+    {
+        crash = Rider();
+        Transform menu = Make("InGameMenu").transform;
+        for (int i = 0; i < 5; i++) Make("Panel" + i, menu);
+        menu.gameObject.SetActive(false);
+        var rekbek = crash.reklambekle;
+        return Script<backk>("Back", b => (b.ıngamemenu, b.sure, b.resstartt, b.ReklamBekle) = (menu, Make("Sure").transform, Make("Restart").transform, rekbek));
+    }
+
+    [Fact]
+    public void J20_Back_PausesOfflineAndAsksTwiceOnline()
+    {
+        backk back = Menu(out onCollision crash);
+        Host.Frame();
+        Rigidbody body = GameObject.Find("Body").GetComponent<Rigidbody>();
+        body.velocity = Vector3.one;
+        back.Back();
+        Assert.True(back.ıngamemenu.gameObject.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(Vector3.zero, body.velocity);
+        Assert.False(crash.FinalIk.GetComponent<Biker1>().enabled || crash.FinalIk.GetComponent<RootMotion.FinalIK.FullBodyBipedIK>().enabled);
+
+        back.ıngamemenu.gameObject.SetActive(false);
+        back.Back1();
+        Assert.False(back.gameObject.activeSelf || back.resstartt.gameObject.activeSelf);
+        Assert.Equal(new[] { false, false, false, false, true }, Enumerable.Range(0, 5).Select(i => back.ıngamemenu.GetChild(i).gameObject.activeSelf));
+
+        Host.Reset();
+        back = Menu(out crash);
+        PlayerPrefs.SetInt("Single", 0);
+        PlayerPrefs.SetInt("Check", 1);
+        back.Back();
+        Assert.True(back.iki && back.sure.gameObject.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("basladi"));
+        back.Back();
+        Assert.True(back.ReklamBekle.gameObject.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("basladi") + PlayerPrefs.GetInt("Check"));
+        Host.Run(3.5f);
+        Assert.Equal(RaceScene.Index, Application.loadedLevel);
+        Host.Run(1.5f);
+        Assert.Equal(0, Application.loadedLevel);
+
+        Host.Reset();
+        back = Menu(out crash);
+        back.MainMenu();
+        Host.Frame();
+        Assert.Equal(0, Application.loadedLevel + PlayerPrefs.GetInt("Single") + PlayerPrefs.GetInt("basladi"));
+    }
+
+    [Fact]
+    public void J20_Resume_GivesTheRiderBackOrKeepsTheCrashSlowAndNextLevelClearsTheRun()
+    {
+        backk back = Menu(out onCollision crash);
+        var go = Script<resume>("Resume", r => r.ingamemenu = back.ıngamemenu);
+        Host.Frame();
+        back.Back();
+        GameObject.Find("AdamCom").GetComponent<Rigidbody>().isKinematic = true;
+        go.Resume();
+        Assert.False(back.ıngamemenu.gameObject.activeSelf || GameObject.Find("AdamCom").GetComponent<Rigidbody>().isKinematic);
+        Assert.True(crash.FinalIk.GetComponent<Biker1>().enabled && crash.FinalIk.GetComponent<RootMotion.FinalIK.FullBodyBipedIK>().enabled);
+        Assert.Equal(0.9f, Time.timeScale);
+
+        MoveInto(crash, Ground);
+        back.Back();
+        go.Resume();
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.Equal(0.004f, Time.fixedDeltaTime, 6);
+        Assert.False(crash.FinalIk.GetComponent<Biker1>().enabled);
+
+        PlayerPrefs.SetInt("OlmeSayisi", 4);
+        go.NextLevel();
+        Host.Frame();
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(0, PlayerPrefs.GetInt("OlmeSayisi") + PlayerPrefs.GetInt("basladi") + PlayerPrefs.GetInt("Check"));
+    }
+
+    [Fact]
+    public void J20_TutorialEnd_PraisesAndGoesToTheMenu_AndFireworksRepeat()
+    {
+        Text note = null;
+        Host.Scene(9, "Tutorial", () =>
+        {
+            Make("Canvas").AddComponent<siraliScript>();
+            note = Make("Teext").AddComponent<Text>();
+            var line = Make("End").AddComponent<UnityStandardAssets.CrossPlatformInput.finnish>();
+            (line.Teext, line.transform.position) = (note.transform, Vector3.up * 50);
+            Trigger(line);
+        });
+        Host.Load(9);
+        Host.Frame();
+        Assert.Equal(1, PlayerPrefs.GetInt("Single"));
+        MoveInto(Body(), GameObject.Find("End").transform);
+        Assert.Equal(2, GameObject.Find("Canvas").GetComponent<siraliScript>().sayi);
+        Assert.Equal((Color.green, "Well Done.You are ready for race"), (note.color, note.text));
+        Assert.Equal(1, PlayerPrefs.GetInt("ilkkk"));
+        Host.Run(2f);
+        Assert.Equal(0, Application.loadedLevel);
+
+        var fireworks = Script<fireworkssound>("FireWorks", f =>
+        {
+            var sound = f.gameObject.AddComponent<AudioSource>();
+            (sound.clip, sound.playOnAwake) = (Clip("boom", 0.5f), false);
+        }).GetComponent<AudioSource>();
+        Host.Run(1.4f);
+        Assert.False(fireworks.isPlaying);
+        Host.Run(0.2f);
+        Assert.True(fireworks.isPlaying);
+        Host.Run(0.6f);
+        Assert.False(fireworks.isPlaying);
+        Host.Run(0.9f);
+        Assert.True(fireworks.isPlaying);
     }
 }
