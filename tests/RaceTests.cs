@@ -93,37 +93,6 @@ public class RaceTests : GameTest
     static zaman Timer() => ((GameObject)UnityEngine.Object.Instantiate(GameObject.Find("Checkpoints").GetComponent<RestartNew>().zaman)).GetComponent<zaman>();
 
     [Fact]
-    public void J17_RiderHittingTheGround_BecomesARagdollInSlowMotionAndRestarts()
-    {
-        onCollision crash = Rider();
-        crash.gameObject.AddComponent<yerdene>();
-        Host.Frame(2);
-        Transform bike = crash.Motor;
-
-        MoveInto(crash, Ground);
-        Transform hips = crash.Hips;
-        Assert.Equal(12.5f, hips.GetComponent<Rigidbody>().mass);
-        Assert.Equal(crash.LeftLegUp.GetComponent<Rigidbody>(), crash.LeftLeg.GetComponent<CharacterJoint>().connectedBody);
-        Assert.Equal(hips.GetComponent<Rigidbody>(), crash.Spine.GetComponent<CharacterJoint>().connectedBody);
-        Assert.Equal(7.5f, crash.Head.GetComponent<Rigidbody>().mass);
-        Assert.Equal(0.2f, Time.timeScale);
-        Assert.Equal(0.004f, Time.fixedDeltaTime, 6);
-        Assert.False(bike.GetComponent<Motor1>().enabled);
-        Assert.False(crash.FinalIk.GetComponent<Biker1>().enabled);
-        Assert.Equal(hips, Camera.main.GetComponent<S1smootFollow2D>().target);
-        Assert.True(crash.GetComponent<AudioSource>().isPlaying);
-        Assert.Null(crash.GetComponent<Rigidbody>());
-        Assert.Null(bike.Find("onDondurme").GetComponent<ConfigurableJoint>());
-        Host.Frame();
-        Assert.Contains("0", Host.Log); // yerdene: the upward impact of the resting contact
-
-        Host.Run(3.1f);
-        Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
-        Assert.Null(GameObject.Find("GameObjectOrta"));
-        Assert.NotNull(GameObject.Find("MotorAna"));
-    }
-
-    [Fact]
     public void J12_Countdown_ShowsThreeTwoOneGoWithItsClipsThenStartsTheActiveBike()
     {
         Transform bike = Race();
@@ -309,7 +278,6 @@ public class RaceTests : GameTest
         Host.Press(KeyCode.LeftArrow);
         Host.Frame(3);
         Assert.True(leanBack.angularVelocity.z > 0);
-        Host.Release(KeyCode.LeftArrow);
 
         Host.Reset();
         motor = Race(started: 1).GetComponent<Motor1>();
@@ -605,6 +573,36 @@ public class RaceTests : GameTest
         turned = wheel.transform.localRotation;
         Host.Frame(3);
         Assert.Equal(turned, wheel.transform.localRotation);
+    }
+
+    [Fact]
+    public void J17_RiderHittingTheGround_BecomesARagdollInSlowMotionAndRestarts()
+    {
+        onCollision crash = Rider();
+        crash.gameObject.AddComponent<yerdene>();
+        Host.Frame(2);
+        Transform bike = crash.Motor;
+        crash.GetComponent<Rigidbody>().velocity = Vector3.down * 3;
+        MoveInto(crash, Ground);
+        Transform hips = crash.Hips;
+        Assert.Equal(12.5f, hips.GetComponent<Rigidbody>().mass);
+        Assert.Equal(crash.LeftLegUp.GetComponent<Rigidbody>(), crash.LeftLeg.GetComponent<CharacterJoint>().connectedBody);
+        Assert.Equal(hips.GetComponent<Rigidbody>(), crash.Spine.GetComponent<CharacterJoint>().connectedBody);
+        Assert.Equal(7.5f, crash.Head.GetComponent<Rigidbody>().mass);
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.Equal(0.004f, Time.fixedDeltaTime, 6);
+        Assert.False(bike.GetComponent<Motor1>().enabled);
+        Assert.False(crash.FinalIk.GetComponent<Biker1>().enabled);
+        Assert.Equal(hips, Camera.main.GetComponent<S1smootFollow2D>().target);
+        Assert.True(crash.GetComponent<AudioSource>().isPlaying);
+        Assert.Null(crash.GetComponent<Rigidbody>());
+        Assert.Null(bike.Find("onDondurme").GetComponent<ConfigurableJoint>());
+        Assert.Contains(Host.Log, line => float.TryParse(line, out float y) && y < -3); // yerdene: the vertical impact while the contact lasts
+
+        Host.Run(3.1f);
+        Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
+        Assert.Null(GameObject.Find("GameObjectOrta"));
+        Assert.NotNull(GameObject.Find("MotorAna"));
     }
 
     [Fact]
