@@ -576,103 +576,6 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void J17_RiderHittingTheGround_BecomesARagdollInSlowMotionAndRestarts()
-    {
-        onCollision crash = Rider();
-        crash.gameObject.AddComponent<yerdene>();
-        Host.Frame(2);
-        Transform bike = crash.Motor;
-        crash.GetComponent<Rigidbody>().velocity = Vector3.down * 3;
-        MoveInto(crash, Ground);
-        Transform hips = crash.Hips;
-        Assert.Equal(12.5f, hips.GetComponent<Rigidbody>().mass);
-        Assert.Equal(crash.LeftLegUp.GetComponent<Rigidbody>(), crash.LeftLeg.GetComponent<CharacterJoint>().connectedBody);
-        Assert.Equal(hips.GetComponent<Rigidbody>(), crash.Spine.GetComponent<CharacterJoint>().connectedBody);
-        Assert.Equal(7.5f, crash.Head.GetComponent<Rigidbody>().mass);
-        Assert.Equal(0.2f, Time.timeScale);
-        Assert.Equal(0.004f, Time.fixedDeltaTime, 6);
-        Assert.False(bike.GetComponent<Motor1>().enabled);
-        Assert.False(crash.FinalIk.GetComponent<Biker1>().enabled);
-        Assert.Equal(hips, Camera.main.GetComponent<S1smootFollow2D>().target);
-        Assert.True(crash.GetComponent<AudioSource>().isPlaying);
-        Assert.Null(crash.GetComponent<Rigidbody>());
-        Assert.Null(bike.Find("onDondurme").GetComponent<ConfigurableJoint>());
-        Assert.Contains(Host.Log, line => float.TryParse(line, out float y) && y < -3); // yerdene: the vertical impact while the contact lasts
-
-        Host.Run(3.1f);
-        Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
-        Assert.Null(GameObject.Find("GameObjectOrta"));
-        Assert.NotNull(GameObject.Find("MotorAna"));
-    }
-
-    [Fact]
-    public void J17_Crash_OpensTheAdvertWaitOnTheFirstDeathOrARunBeatingTheLastBy100()
-    {
-        foreach (var (deaths, last, run, opens, kept) in new[] { (1, 0f, 0f, true, 0f), (0, 250f, 360f, true, 360f), (0, 250f, 340f, false, 250f), (0, 0f, 50f, false, 50f) })
-        {
-            Host.Reset();
-            PlayerPrefs.SetInt("OlmeSayisi", deaths);
-            PlayerPrefs.SetFloat("SonOlum", last);
-            onCollision crash = Rider();
-            zaman timer = Timer();
-            Host.Frame();
-            timer.genel = run;
-            MoveInto(crash, Ground);
-            Assert.Equal(opens, crash.reklambekle.gameObject.activeSelf);
-            Assert.Equal(kept, PlayerPrefs.GetFloat("SonOlum"), 0);
-        }
-    }
-
-    [Fact]
-    public void J17_Crash_BuildsTheRagdollOnlyOnce()
-    {
-        onCollision crash = Rider();
-        Host.Frame();
-        MoveInto(crash, Ground);
-        MoveInto(crash.Hips, Ground);
-        crash.Olme();
-        Host.Frame();
-        Assert.Single(crash.LeftLeg.GetComponents<CharacterJoint>());
-        Assert.Single(crash.Hips.GetComponents<Rigidbody>());
-
-        Host.Reset();
-        crash = Rider();
-        Beside<S1Biker>(crash.FinalIk.GetComponent<Biker1>());
-        var s1 = Beside<S1onCollision>(crash, crash.Head.gameObject);
-        Host.Frame();
-        MoveInto(s1, Ground);
-        Assert.False(crash.FinalIk.GetComponent<S1Biker>().enabled);
-        Assert.Equal(12.5f, crash.Hips.GetComponent<Rigidbody>().mass);
-        Assert.Equal(crash.RightArm.GetComponent<Rigidbody>(), crash.RightElbow.GetComponent<CharacterJoint>().connectedBody);
-        MoveAway(s1);
-        MoveInto(s1, Ground);
-        Assert.Single(crash.RightElbow.GetComponents<CharacterJoint>());
-    }
-
-    [Fact]
-    public void J17_Crash_InSkillScene22_ReloadsAtOnceOffTheDeeekGroundWithoutAdvertOrRecord()
-    {
-        PlayerPrefs.SetInt("OlmeSayisi", 1);
-        onCollision crash = Rider(22);
-        Ground.name = "deeek";
-        zaman timer = Timer();
-        Host.Frame();
-        timer.genel = 50;
-        MoveInto(crash, GameObject.Find("deeek").transform);
-        Assert.True(Dead());
-        Assert.NotNull(GameObject.Find("GameObjectOrta"));
-        Assert.False(crash.reklambekle.gameObject.activeSelf);
-        Assert.Equal(0f, PlayerPrefs.GetFloat("SonOlum"));
-
-        Host.Reset();
-        crash = Rider(22);
-        Host.Frame();
-        MoveInto(crash, Ground);
-        Assert.Null(GameObject.Find("GameObjectOrta"));
-        Assert.Equal(22, Application.loadedLevel);
-    }
-
-    [Fact]
     public void J16_Follow2D_EasesTheMainCameraToTheBikesTarget()
     {
         Transform bike = Race(started: 1), target = bike.Find("cameraTarget");
@@ -767,6 +670,103 @@ public class RaceTests : GameTest
         Assert.Equal(8f, follow.positionDamping);
         Assert.Equal(normal, follow.deltaPos);
         Assert.True(follow.enabled);
+    }
+
+    [Fact]
+    public void J17_RiderHittingTheGround_BecomesARagdollInSlowMotionAndRestarts()
+    {
+        onCollision crash = Rider();
+        crash.gameObject.AddComponent<yerdene>();
+        Host.Frame(2);
+        Transform bike = crash.Motor;
+        crash.GetComponent<Rigidbody>().velocity = Vector3.down * 3;
+        MoveInto(crash, Ground);
+        Transform hips = crash.Hips;
+        Assert.Equal(12.5f, hips.GetComponent<Rigidbody>().mass);
+        Assert.Equal(crash.LeftLegUp.GetComponent<Rigidbody>(), crash.LeftLeg.GetComponent<CharacterJoint>().connectedBody);
+        Assert.Equal(hips.GetComponent<Rigidbody>(), crash.Spine.GetComponent<CharacterJoint>().connectedBody);
+        Assert.Equal(7.5f, crash.Head.GetComponent<Rigidbody>().mass);
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.Equal(0.004f, Time.fixedDeltaTime, 6);
+        Assert.False(bike.GetComponent<Motor1>().enabled);
+        Assert.False(crash.FinalIk.GetComponent<Biker1>().enabled);
+        Assert.Equal(hips, Camera.main.GetComponent<S1smootFollow2D>().target);
+        Assert.True(crash.GetComponent<AudioSource>().isPlaying);
+        Assert.Null(crash.GetComponent<Rigidbody>());
+        Assert.Null(bike.Find("onDondurme").GetComponent<ConfigurableJoint>());
+        Assert.Contains(Host.Log, line => float.TryParse(line, out float y) && y < -3); // yerdene: the vertical impact while the contact lasts
+
+        Host.Run(3.1f);
+        Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
+        Assert.Null(GameObject.Find("GameObjectOrta"));
+        Assert.NotNull(GameObject.Find("MotorAna"));
+    }
+
+    [Fact]
+    public void J17_Crash_OpensTheAdvertWaitOnTheFirstDeathOrARunBeatingTheLastBy100()
+    {
+        foreach (var (deaths, last, run, opens, kept) in new[] { (1, 0f, 0f, true, 0f), (0, 250f, 360f, true, 360f), (0, 250f, 340f, false, 250f), (0, 0f, 50f, false, 50f) })
+        {
+            Host.Reset();
+            PlayerPrefs.SetInt("OlmeSayisi", deaths);
+            PlayerPrefs.SetFloat("SonOlum", last);
+            onCollision crash = Rider();
+            zaman timer = Timer();
+            Host.Frame();
+            timer.genel = run;
+            MoveInto(crash, Ground);
+            Assert.Equal(opens, crash.reklambekle.gameObject.activeSelf);
+            Assert.Equal(kept, PlayerPrefs.GetFloat("SonOlum"), 0);
+        }
+    }
+
+    [Fact]
+    public void J17_Crash_BuildsTheRagdollOnlyOnce()
+    {
+        onCollision crash = Rider();
+        Host.Frame();
+        MoveInto(crash, Ground);
+        MoveInto(crash.Hips, Ground);
+        crash.Olme();
+        Host.Frame();
+        Assert.Single(crash.LeftLeg.GetComponents<CharacterJoint>());
+        Assert.Single(crash.Hips.GetComponents<Rigidbody>());
+
+        Host.Reset();
+        crash = Rider();
+        Beside<S1Biker>(crash.FinalIk.GetComponent<Biker1>());
+        var s1 = Beside<S1onCollision>(crash, crash.Head.gameObject);
+        Host.Frame();
+        MoveInto(s1, Ground);
+        Assert.False(crash.FinalIk.GetComponent<S1Biker>().enabled);
+        Assert.Equal(12.5f, crash.Hips.GetComponent<Rigidbody>().mass);
+        Assert.Equal(crash.RightArm.GetComponent<Rigidbody>(), crash.RightElbow.GetComponent<CharacterJoint>().connectedBody);
+        MoveAway(s1);
+        MoveInto(s1, Ground);
+        Assert.Single(crash.RightElbow.GetComponents<CharacterJoint>());
+    }
+
+    [Fact]
+    public void J17_Crash_InSkillScene22_ReloadsAtOnceOffTheDeeekGroundWithoutAdvertOrRecord()
+    {
+        PlayerPrefs.SetInt("OlmeSayisi", 1);
+        onCollision crash = Rider(22);
+        Ground.name = "deeek";
+        zaman timer = Timer();
+        Host.Frame();
+        timer.genel = 50;
+        MoveInto(crash, GameObject.Find("deeek").transform);
+        Assert.True(Dead());
+        Assert.NotNull(GameObject.Find("GameObjectOrta"));
+        Assert.False(crash.reklambekle.gameObject.activeSelf);
+        Assert.Equal(0f, PlayerPrefs.GetFloat("SonOlum"));
+
+        Host.Reset();
+        crash = Rider(22);
+        Host.Frame();
+        MoveInto(crash, Ground);
+        Assert.Null(GameObject.Find("GameObjectOrta"));
+        Assert.Equal(22, Application.loadedLevel);
     }
 
     [Fact]
