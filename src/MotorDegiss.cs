@@ -282,9 +282,9 @@ public class MotorDegiss : MonoBehaviour {
 				}
 			}	
 			
-			// This loop variable shadows the field i; it only scans rim children 0..8 of child 4
-			// for the active rim.
-			for (int i = 0; i < 9; i++)
+			// This loop variable shadows the field i; it scans rim children 0..9 of child 4 for the
+			// active rim.
+			for (int i = 0; i < 10; i++)
 			{
 				if (Motor.GetChild(4).GetChild(i).gameObject.GetActive())
 				{
@@ -300,8 +300,7 @@ public class MotorDegiss : MonoBehaviour {
 
 			
 			
-			// Rims wrap within 0..9, one wider than the 0..8 scan above, so child 4 and child 5
-			// each need ten rim children.
+			// Rims wrap within 0..9, so child 4 and child 5 each need ten rim children.
 			if(tek_i == 0)
 			{
 				tek_i = 9;
@@ -438,7 +437,7 @@ public class MotorDegiss : MonoBehaviour {
 				}
 			}
 			
-			for (int i = 0; i < 9; i++)
+			for (int i = 0; i < 10; i++)
 			{
 				if (Motor.GetChild(4).GetChild(i).gameObject.GetActive())
 				{

@@ -54,7 +54,7 @@ public class RestartNew : Photon.MonoBehaviour {
 
         //Restart
         //Geberkis restart
-        if (Input.GetKey(KeyCode.R))
+        if (Input.GetKeyDown(KeyCode.R))
         {
             //add +1 to the death count
             PlayerPrefs.SetInt ("OlmeSayisi", PlayerPrefs.GetInt ("OlmeSayisi") + 1);

@@ -25,9 +25,9 @@ public class a3top_firlatma : MonoBehaviour {
         if (deger1)
         {
            
-            // deger1 is never cleared, so a new ba1 chain starts every frame and the chains pile
-            // up.
+            // Cleared once the chain starts; OnTriggerEnter sets it again.
             StartCoroutine(ba1());
+            deger1 = false;
         }
     }
     private void OnTriggerEnter()

@@ -19,11 +19,10 @@ public class egzos : MonoBehaviour
 
 	void FixedUpdate () 
 	{
-		// Unless this object's own source is playing, the inner loop keeps drawing clips for every
-		// slot.
+		// Unless this object's own source is playing, each slot draws one clip a step.
 		for (int i = 0; i < 4; i++)
 		{
-			while (!GetComponent<AudioSource>().isPlaying)
+			if (!GetComponent<AudioSource>().isPlaying)
 			{
 				// The integer overload gives an index from 0 to 3.
 				a1 = Random.Range(0, 4);

@@ -147,7 +147,7 @@ public class finish : MonoBehaviour {
             }
             PlayerPrefs.Save();
         }
-        else
+        else if (once == true)
         {
             StartCoroutine(denne());
             // A collider on layer 16 reaching the line shows a loss. Any other layer shows a win.
@@ -190,6 +190,7 @@ public class finish : MonoBehaviour {
 
             Finis.transform.GetChild(1).gameObject.SetActive(false);
             Finis.transform.GetChild(2).gameObject.SetActive(false);
+            once = false;
         }
 
         if (PlayerPrefs.GetInt("Single") == 1)
@@ -198,8 +199,12 @@ public class finish : MonoBehaviour {
             if (finished == true)
             {
 
-                // zaman must already be assigned or found by the lookup here. olmesay must hold an
+                // zaman is found here when the lookup has not run yet. olmesay must hold an
                 // integer, or int.Parse throws.
+                if (zaman == null)
+                {
+                    zaman = GameObject.Find("ZamanSay(Clone)").transform;
+                }
                 if (zaman.GetComponent<zaman>().genel <= super)
                 {
                     // Time tiers pay 50000, 25000, 12000 or 6000, minus 1000 per olmesay count.

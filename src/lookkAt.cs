@@ -18,9 +18,8 @@ public class lookkAt : MonoBehaviour {
         {
             if (GameObject.Find("Body").transform.rotation.eulerAngles.z < 90)
             {
-                // With deltaTime divided by 50000 the look point stays almost at this object's own
-                // position.
-                gec = Vector3.Lerp(transform.position, LookTarget.position, Time.deltaTime / 50000);
+                // Lerp clamps, so the look point is the target itself.
+                gec = Vector3.Lerp(transform.position, LookTarget.position, Time.deltaTime * 50000);
 
                 transform.LookAt(gec);
 

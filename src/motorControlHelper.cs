@@ -77,9 +77,9 @@ public class motorControlHelper : MonoBehaviour {
             {
 			    respawntTime += Time.deltaTime; //More than 10 sec automatized respawn is triggered
             }
-		    // The && binds tighter than ||, so the 10 second timeout fires even when a respawn is
-		    // already pending or the ragdoll is still moving.
-		    if(motor.GetComponent<motorControl>().playerIsDead && (biker.GetComponent<Rigidbody>().velocity.sqrMagnitude < 1 && !isCalledRespawn) || respawntTime > 10){ 
+		    // A respawn starts once the ragdoll settles or after the 10 second timeout, unless one is
+		    // already pending.
+		    if(motor.GetComponent<motorControl>().playerIsDead && !isCalledRespawn && (biker.GetComponent<Rigidbody>().velocity.sqrMagnitude < 1 || respawntTime > 10)){ 
                 respawntTime = 0;
 			    isCalledRespawn = true;
 			    StartCoroutine(respawnHelper(motor));
@@ -100,6 +100,7 @@ public class motorControlHelper : MonoBehaviour {
     {
         // Blocks another showAd call for 40 seconds of unscaled frame time counted down in Update.
         adTime = 40;
+        ReklamScript.InsterstitialGoster();
         yield return null;
     }
 

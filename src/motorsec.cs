@@ -122,8 +122,8 @@ public class motorsec : Photon.MonoBehaviour {
 						transform.GetChild (i).gameObject.SetActive (false);
 					}
 				}
-				// Uses the previously active chassis to clear rims before switching to the new
-				// one.
+				Motor = transform.GetChild (Motor1);
+				// Clears the other rims on the new chassis before lighting the chosen one.
 				for (int i = 0; i < Motor.GetChild(4).childCount; i++) {
 					if (i != Teker) {
 						Motor.GetChild (4).GetChild (i).gameObject.SetActive (false);

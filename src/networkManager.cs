@@ -274,9 +274,9 @@ public class networkManager : Photon.MonoBehaviour {
     /// </summary>
     public void vsJoinOrCreate()
     {
-        vsJoin();
         creat = false;
         say = 0;
+        vsJoin();
     }
 
 

@@ -25,8 +25,9 @@ public class sceneManager : Photon.MonoBehaviour {
 
     void Update()
     {
-        // Runs every frame; PhotonNetwork.room is null when not in a room, so the label line would
-        // throw after leaving.
+        // PhotonNetwork.room is null when not in a room, so nothing is shown after leaving.
+        if (PhotonNetwork.room == null)
+            return;
         if (PhotonNetwork.playerList.Length == 2)
         {
             waiting.SetActive(false);

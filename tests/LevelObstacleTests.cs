@@ -422,8 +422,8 @@ public class LevelObstacleTests : GameTest
         Entered(marker);
         Assert.All(arms, a => Assert.True(a.trr));
 
-        // a3top_firlatma: from a second after its start, every frame puts the ball back at its start pose, gravity off,
-        // sent at 50 along its right with a push of 100 on z.
+        // a3top_firlatma: a second after its start the ball is put back at its start pose, gravity off, sent at 50 along its
+        // right with a push of 100 on z, and then flies.
         Host.Reset();
         var top = On<a3top_firlatma>(s =>
         {
@@ -433,11 +433,12 @@ public class LevelObstacleTests : GameTest
         });
         Host.Run(0.5f);
         Assert.True(top.transform.position.y < 5);
-        Host.Run(0.6f);
+        while (top.GetComponent<Rigidbody>().useGravity) Host.Frame();
         Assert.Equal(new Vector3(0, 5, 0), top.transform.position);
         Near(0, (top.GetComponent<Rigidbody>().velocity - new Vector3(0, 0, -50)).magnitude, 0.001f);
-        Assert.False(top.GetComponent<Rigidbody>().useGravity);
         Assert.Equal(new Vector3(0, 0, 100), top.GetComponent<ConstantForce>().force);
+        Host.Run(0.5f);
+        Assert.True(top.transform.position.z < -10);
 
         // denemeroket looks at the motor and, once its first random wait ends, pushes along its forward by 500 to 1499 * deltaTime.
         Host.Reset();

@@ -1034,23 +1034,35 @@ public class RaceTests : GameTest
     [Fact]
     public void J20_Finish_OnlineLosesToLayer16AndPaysTheTournamentPrizeOnce()
     {
-        PlayerPrefs.SetInt("tournemen", 2);
-        Transform kasa = Race(started: 1).Find("Kasa");
-        PlayerPrefs.SetInt("Single", 0);
-        var online = Make("multiControl").AddComponent<photonn>();
-        online.enabled = false; // the online race controller: only its flag is read here
-        var end = GameObject.Find("Finish").GetComponent<finish>();
+        // The first entry into the line decides the result; later entries of either bike change nothing.
+        (Transform kasa, Rigidbody rival, finish end, photonn online) OnlineRace()
+        {
+            Host.Reset();
+            PlayerPrefs.SetInt("tournemen", 2);
+            Transform bike = Race(started: 1).Find("Kasa");
+            PlayerPrefs.SetInt("Single", 0);
+            var control = Make("multiControl").AddComponent<photonn>();
+            control.enabled = false; // the online race controller: only its flag is read here
+            Rigidbody rakip = Body("Rakip");
+            rakip.gameObject.layer = 16;
+            Host.Run(0.2f);
+            return (bike, rakip, GameObject.Find("Finish").GetComponent<finish>(), control);
+        }
+        var (kasa, rival, end, online) = OnlineRace();
         Text result = end.Finis.GetChild(0).GetComponent<Text>();
-        Rigidbody rival = Body("Rakip");
-        rival.gameObject.layer = 16;
         MoveInto(rival, end);
         Assert.Equal("    You lose", result.text);
         Assert.False(online.oncce || end.Finis.GetChild(1).gameObject.activeSelf || end.Finis.GetChild(2).gameObject.activeSelf);
+        MoveInto(kasa, end);
+        Assert.Equal("    You lose", result.text);
         Assert.Equal(0, PlayerPrefs.GetInt("AnaaPara"));
-        MoveAway(rival);
+
+        (kasa, rival, end, _) = OnlineRace();
+        result = end.Finis.GetChild(0).GetComponent<Text>();
         MoveInto(kasa, end);
         MoveAway(kasa);
         MoveInto(kasa, end);
+        MoveInto(rival, end);
         Assert.Equal("    You win", result.text);
         Assert.Equal("Prize : 60000", end.prize.text);
         Assert.Equal(60000, PlayerPrefs.GetInt("AnaaPara"));
