@@ -358,7 +358,10 @@ public class RaceTests : GameTest
         Host.Press(KeyCode.UpArrow);
         Host.Frame();
         Assert.DoesNotContain(true, exhaust.c);
-        Host.Reset(); // with the up arrow let go, a fifth pass would look for an unused clip for ever
+        Host.Release(KeyCode.UpArrow); // with every clip used, each slot still draws only once a step
+        Assert.True(System.Threading.Tasks.Task.Run(() => Host.Run(2f)).Wait(5000));
+        Assert.DoesNotContain(false, exhaust.c);
+        Host.Reset();
         Host.Press(KeyCode.UpArrow);
 
         var engine = Script<audiooo>("Engine", e =>
@@ -553,7 +556,7 @@ public class RaceTests : GameTest
         Assert.Equal(new Vector3(2, 1, 0.5f), GameObject.Find("S1Follower").transform.localPosition);
 
         Transform target = Make("Target").transform, body = Make("Body").transform;
-        target.position = new Vector3(0, 100, 100); // lookkAt looks at a point dt / 50000 of the way there
+        target.position = new Vector3(0, 10, 10); // lookkAt looks at the target itself, however near
         var head = Script<lookkAt>("Head", h => h.LookTarget = target).transform;
         var eye = Script<lookkk>("Eye", e => e.Target = target).transform;
         Host.Frame();
@@ -918,7 +921,7 @@ public class RaceTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("Check"));
 
         Host.Press(KeyCode.R);
-        Host.Frame();
+        Host.Frame(3); // one press, held three frames
         Host.Release(KeyCode.R);
         Assert.Equal(1, PlayerPrefs.GetInt("OlmeSayisi"));
         GameObject.Find("Checkpoint1").GetComponent<BoxCollider>().center = new Vector3(0, 2, 0);
@@ -1021,7 +1024,7 @@ public class RaceTests : GameTest
             Transform bike = Race(skill ? 12 : 3, 1);
             var end = GameObject.Find("Finish").GetComponent<finish>();
             zaman timer = Timer();
-            (end.Skill, end.zaman) = (skill, timer.transform); // zaman as its lookup finds it
+            end.Skill = skill; // under 5 s in, before zaman's lookup: the finish finds it itself
             Host.Frame();
             timer.genel = time;
             MoveInto(bike.Find("Kasa"), end);
