@@ -632,6 +632,26 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void J8_RimArrows_LightOneRimOnBothWheelsAfterRimNineAndAChassisSwitch()
+    {
+        MotorDegiss shop = Garage();
+        Host.Frame();
+        cannvas menu = shop.Cnv.GetComponent<cannvas>();
+        menu.Rimss();
+        for (int k = 0; k < 4; k++) shop.Sol(); // rim 3 down past 0 to 9 on chassis 0
+        menu.Chassiss();
+        shop.Sag();
+        menu.Rimss();
+        shop.Sag(); // rim 4 on chassis 1
+        menu.Chassiss();
+        shop.Sol(); // chassis 0 still shows rim 9
+        menu.Rimss();
+        shop.Sag();
+        Transform bike = shop.MotorAna.GetChild(0);
+        Assert.All(new[] { 4, 5 }, w => Assert.Equal(new[] { 0 }, Enumerable.Range(0, 10).Where(r => bike.GetChild(w).GetChild(r).gameObject.activeSelf)));
+    }
+
+    [Fact]
     public void J8_PartArrows_WrapBothWaysForTheChosenPartAndOtherChoicesChangeNothing()
     {
         var arrows = Script<MotorDegisim>("Arrows", a =>
@@ -731,6 +751,12 @@ public class MenuTests : GameTest
             Host.Frame();
             Assert.Equal("Chassis3 rims 8/8 Outfit1", Shown(theirs));
         }
+        foreach (int[] choice in new[] { new[] { 0, 8 }, new[] { 3, 2 } }) // back to chassis 3, which still shows rim 8
+        {
+            Host.PhotonReceive(theirs, choice[0], choice[1], 1);
+            Host.Frame();
+        }
+        Assert.Equal("Chassis3 rims 2/2 Outfit1", Shown(theirs));
     }
 
     // ---- J10 localised text ----
@@ -781,21 +807,21 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void J11_ShowAd_KeepsAFortySecondCooldown()
+    public void J11_ShowAd_ShowsAnAdvertThenKeepsAFortySecondCooldown()
     {
         FieldInfo adTime = typeof(motorControlHelper).GetField("adTime", BindingFlags.NonPublic | BindingFlags.Static);
         adTime.SetValue(null, 0f);  // a fresh player
         var helper = Script<motorControlHelper>("motorControlHelperObj", h => h.firstCheckPoint = Make("checkPoint").transform);
         Host.Frame();
         helper.showAd();
-        Assert.Equal(40f, (float)adTime.GetValue(null));
+        Assert.Equal((40f, 1), ((float)adTime.GetValue(null), Host.InterstitialsShown));
         Host.Run(30f);
         helper.showAd();
-        Assert.Equal(10f, (float)adTime.GetValue(null), 1);
+        Assert.Equal((10f, 1), ((float)Math.Round((float)adTime.GetValue(null), 1), Host.InterstitialsShown));
         Host.Run(10.1f);
         Assert.Equal(0f, (float)adTime.GetValue(null));
         helper.showAd();
-        Assert.Equal(40f, (float)adTime.GetValue(null));
+        Assert.Equal((40f, 2), ((float)adTime.GetValue(null), Host.InterstitialsShown));
     }
 
     [Fact]
