@@ -245,11 +245,14 @@ public class OnlineTests : GameTest
 
         net.roomName = Make("RoomName", null, typeof(Text)).GetComponent<Text>();
         net.password = Make("Password", null, typeof(Text)).GetComponent<Text>();
-        (net.roomName.text, net.password.text) = ("Ali", "1234");
-        net.odaadi();
-        net.sifre();
-        net.vsJoinOrCreate();
-        Host.Frame();
+        foreach (string password in new[] { "0000", "1234" }) // a refused password, then the right one on one press
+        {
+            (net.roomName.text, net.password.text) = ("Ali", password);
+            net.odaadi();
+            net.sifre();
+            net.vsJoinOrCreate();
+            Host.Frame(5);
+        }
         Assert.Equal("Ali", PhotonNetwork.room.name);
     }
 
@@ -452,6 +455,8 @@ public class OnlineTests : GameTest
         Assert.Null(PhotonNetwork.room);
         Assert.False(PhotonNetwork.connected);
         Assert.False(ours);
+        Host.Frame();
+        Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception"));
     }
 
     [Fact]

@@ -309,6 +309,8 @@ public class OtherPartsTests : GameTest
         Assert.NotNull(GameObject.Find("Level(Clone)"));
         Assert.Equal(new Vector3(0, 0.5f, 0), GameObject.Find("motor(Clone)").transform.position);
         Assert.Equal(1f, Time.timeScale);
+        Host.Run(10.5f); // the 10 s timeout started no second respawn on the destroyed bike
+        Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception"));
     }
 
     [Fact]
