@@ -21,13 +21,15 @@ public static partial class Host
     public static void PhotonPrefab(string name, GameObject prefab) => PhotonNetwork.prefabs[name] = prefab;
 
     /// <summary>Puts a room in the cloud, listed in the lobby with all its properties, holding that many
-    /// other players; the lobby gets OnReceivedRoomListUpdate.</summary>
-    public static Room PhotonRoom(string name, int maxPlayers, Hashtable properties = null, int playerCount = 1)
+    /// other players, its master client on the level given (a joining client that syncs the scene loads
+    /// it); the lobby gets OnReceivedRoomListUpdate.</summary>
+    public static Room PhotonRoom(string name, int maxPlayers, Hashtable properties = null, int playerCount = 1, int? masterLevel = null)
     {
         if (PhotonNetwork.rooms.Any(r => r.name == name)) throw new InvalidOperationException("The cloud already has a room '" + name + "'.");
         Hashtable props = properties?.Copy() ?? new Hashtable();
         var room = new Room(name, (byte)maxPlayers, props, props.Keys.OfType<string>().ToArray(), true);
         for (int i = 0; i < playerCount; i++) room.Add(new PhotonPlayer("player" + (i + 1)));
+        room.loadedLevel = masterLevel;
         PhotonNetwork.rooms.Add(room);
         if (PhotonNetwork.inLobby) Engine.Broadcast("OnReceivedRoomListUpdate");
         return room;

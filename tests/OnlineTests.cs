@@ -61,45 +61,49 @@ public class OnlineTests : GameTest
         return prefab;
     }
 
-    /// <summary>The online race scene as loaded after matchmaking (we are in the room, its master client):
-    /// "multiControl" with photonn, its PhotonView and the start trigger over checkpoint 0, the checkpoints,
-    /// the following camera, the countdown canvas, the waiting panel, the pedals and stick, two props, the
-    /// advert wait and "Finish"; one frame run, so our bike is spawned.</summary>
+    /// <summary>The online race scene as loaded after matchmaking (we are in the room, its master client);
+    /// one frame run, so our bike is spawned.</summary>
     static photonn OnlineRace()
     {
         Transform prefab = BikePrefab().transform;
         Host.PhotonInRoom("race");
         photonn race = null;
-        Host.Build(() =>
-        {
-            Make("Gas", null, typeof(gas));
-            Make("Fren", null, typeof(fren));
-            Make("MobileJoystick", null, typeof(Joystick));
-            Make("Finish", null, typeof(finish));
-            race = Make("multiControl", null, typeof(PhotonView)).AddComponent<photonn>();
-            race.transform.position = Checkpoint0 + Vector3.up;
-            Trigger(race, 4f);
-            race.player = prefab;
-            race.Cameraaa = Make("Main Camera", null, typeof(Camera), typeof(S1smootFollow2D)).transform;
-            race.Cameraaa.tag = "MainCamera";
-            race.canvas = Make("Canvas", null, typeof(AudioSource)).transform;
-            race.canvas.gameObject.AddComponent<gerisayim>().Gerisay = Make("Gerisay", race.canvas, typeof(Text)).GetComponent<Text>();
-            race.chechkpoints = Make("Checkpoints").transform;
-            for (int i = 0; i < 2; i++)
-            {
-                BoxCollider box = Trigger(Make("Checkpoint" + i, race.chechkpoints).transform);
-                box.transform.position = i == 0 ? Checkpoint0 : Checkpoint1;
-                box.center = new Vector3(0, 1 + i, 0);
-            }
-            race.waiting = Make("Waiting");
-            for (int i = 0; i < 7; i++) Make("Waiting" + i, race.waiting.transform, i == 0 ? typeof(Text) : typeof(Image));
-            Make("Message", race.waiting.transform.GetChild(5), typeof(Text));
-            race.Yunuss = Make("Yunus").transform;
-            race.scriptler = new[] { Make("Sign").transform, Make("Trampoline", null, typeof(a4trampolin), typeof(s4banthiz)).transform };
-            race.reklemBekle = Make("ReklamBekle").transform;
-            race.reklemBekle.gameObject.SetActive(false);
-        });
+        Host.Build(() => race = OnlineRaceScene(prefab));
         Host.Frame();
+        return race;
+    }
+
+    /// <summary>The online race scene's objects: "multiControl" with photonn, its PhotonView and the start
+    /// trigger over checkpoint 0, the checkpoints, the following camera, the countdown canvas, the waiting
+    /// panel, the pedals and stick, two props, the advert wait and "Finish".</summary>
+    static photonn OnlineRaceScene(Transform prefab)
+    {
+        Make("Gas", null, typeof(gas));
+        Make("Fren", null, typeof(fren));
+        Make("MobileJoystick", null, typeof(Joystick));
+        Make("Finish", null, typeof(finish));
+        photonn race = Make("multiControl", null, typeof(PhotonView)).AddComponent<photonn>();
+        race.transform.position = Checkpoint0 + Vector3.up;
+        Trigger(race, 4f);
+        race.player = prefab;
+        race.Cameraaa = Make("Main Camera", null, typeof(Camera), typeof(S1smootFollow2D)).transform;
+        race.Cameraaa.tag = "MainCamera";
+        race.canvas = Make("Canvas", null, typeof(AudioSource)).transform;
+        race.canvas.gameObject.AddComponent<gerisayim>().Gerisay = Make("Gerisay", race.canvas, typeof(Text)).GetComponent<Text>();
+        race.chechkpoints = Make("Checkpoints").transform;
+        for (int i = 0; i < 2; i++)
+        {
+            BoxCollider box = Trigger(Make("Checkpoint" + i, race.chechkpoints).transform);
+            box.transform.position = i == 0 ? Checkpoint0 : Checkpoint1;
+            box.center = new Vector3(0, 1 + i, 0);
+        }
+        race.waiting = Make("Waiting");
+        for (int i = 0; i < 7; i++) Make("Waiting" + i, race.waiting.transform, i == 0 ? typeof(Text) : typeof(Image));
+        Make("Message", race.waiting.transform.GetChild(5), typeof(Text));
+        race.Yunuss = Make("Yunus").transform;
+        race.scriptler = new[] { Make("Sign").transform, Make("Trampoline", null, typeof(a4trampolin), typeof(s4banthiz)).transform };
+        race.reklemBekle = Make("ReklamBekle").transform;
+        race.reklemBekle.gameObject.SetActive(false);
         return race;
     }
 
@@ -198,6 +202,39 @@ public class OnlineTests : GameTest
         net.quickRace();
         Host.Frame(2);
         Assert.Equal("waiting", PhotonNetwork.room.name);
+    }
+
+    [Fact]
+    public void JoiningAWaitingRoom_LoadsTheLevelItsMasterIsOn_AndSpawnsOurBike()
+    {
+        foreach (string mode in new[] { "quickRace", "tournement", "vs" })
+        {
+            Host.Reset();
+            Transform prefab = BikePrefab().transform;
+            Host.Scene(4, "Race4", () => OnlineRaceScene(prefab));
+            Host.PhotonRoom("waiting", 2, mode == "vs" ? new Hashtable { { "MO", "vs" }, { "PA", "1234" }, { "VS", "Ali" } }
+                : Props(mode, mode == "quickRace" ? 0 : 1), masterLevel: 4);
+            networkManager net = Matchmaking();
+            Host.Frame();
+            if (mode == "quickRace") net.quickRace();
+            else if (mode == "tournement") { PlayerPrefs.SetInt("AnaaPara", 5000); net.tournementlevel1(); }
+            else
+            {
+                net.vs();
+                Host.Frame(2);
+                net.roomName = Make("RoomName", null, typeof(Text)).GetComponent<Text>();
+                net.password = Make("Password", null, typeof(Text)).GetComponent<Text>();
+                (net.roomName.text, net.password.text) = ("Ali", "1234");
+                net.odaadi();
+                net.sifre();
+                net.vsJoinOrCreate();
+            }
+            Host.Frame(4);
+
+            Assert.Equal("waiting", PhotonNetwork.room.name);
+            Assert.Equal(4, Application.loadedLevel);
+            Assert.Equal("Player(Clone)", GameObject.Find("Yunus").transform.GetChild(0).name);
+        }
     }
 
     [Fact]

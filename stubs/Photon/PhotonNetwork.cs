@@ -1,6 +1,7 @@
 // Stand-in for Photon PUN's PhotonNetwork (a game server, not rebuilt): an in-process cloud. Rooms and
 // players are held in memory; the client connects, joins the lobby, lists rooms, joins a random matching
-// room or creates one, leaves, disconnects, loads levels through Application, and instantiates and
+// room or creates one, leaves, disconnects, loads levels through Application (the master client's level
+// followed by a client that joins, with automaticallySyncScene), and instantiates and
 // destroys networked copies of registered prefabs. PUN's callbacks go to the scene's scripts by name
 // (Engine.Broadcast). Plain own code; the other side (rooms, other players) is set up by HostPhoton.cs.
 //
@@ -156,6 +157,8 @@ public static class PhotonNetwork
                 return;
             }
             Enter(matching[cloudRandom.Next(matching.Count)]);
+            // With automaticallySyncScene, a client entering a room loads the level its master client loaded.
+            if (automaticallySyncScene && current.loadedLevel != null) Application.LoadLevel(current.loadedLevel.Value);
             Engine.Broadcast("OnJoinedRoom");
         });
         return true;
@@ -209,8 +212,13 @@ public static class PhotonNetwork
         return true;
     }
 
-    /// <summary>Loads a level through Application.LoadLevel (at the end of the frame).</summary>
-    public static void LoadLevel(int levelNumber) => Application.LoadLevel(levelNumber);
+    /// <summary>Loads a level through Application.LoadLevel (at the end of the frame). The master client, with
+    /// automaticallySyncScene, keeps it on the room as the level the players who join load.</summary>
+    public static void LoadLevel(int levelNumber)
+    {
+        if (automaticallySyncScene && isMasterClient) current.loadedLevel = levelNumber;
+        Application.LoadLevel(levelNumber);
+    }
 
     // ---- networked objects ----
     /// <summary>A copy of the prefab registered under that name (or a GameObject under Resources), whose

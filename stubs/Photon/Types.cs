@@ -125,6 +125,8 @@ public class Room : RoomInfo
     internal readonly byte maxPlayers;
     internal readonly string[] lobbyKeys;
     internal readonly bool visible;
+    /// <summary>The level the master client loaded with automaticallySyncScene, or null.</summary>
+    internal int? loadedLevel;
     int lastId;
 
     internal Room(string name, byte maxPlayers, Hashtable properties, string[] lobbyKeys, bool visible)
