@@ -125,7 +125,7 @@ public class motorControlHelper : MonoBehaviour {
 
         // The whole level is replaced with a fresh prefab copy so moved or broken props reset.
         Destroy(thisLevel.gameObject);
-        thisLevel = (Transform)Instantiate(thisLevelPrefab);
+        thisLevel = Instantiate(thisLevelPrefab);
 
         // Only values 0 and 1 spawn a bike; any other stored value leaves no bike.
         if(PlayerPrefs.GetInt("motor") == 0)
@@ -206,19 +206,18 @@ public class motorControlHelper : MonoBehaviour {
     }
 
     /// <summary>
-    /// The popup parameter is the point delta, not text; score is clamped so it never drops below
-    /// zero.
+    /// The popup shows the point delta; score is clamped so it never drops below zero.
     /// </summary>
-    IEnumerator createScoreLabel(int text, bool isHighPoint)
+    IEnumerator createScoreLabel(int point, bool isHighPoint)
     {
-        score += text;
+        score += point;
         if (score < 0)
             score = 0;
 
         GameObject go = new GameObject("score");
         go.transform.position = new Vector3(0, 0, -350);
         GUIText scoreLabel = go.AddComponent<GUIText>();
-        scoreLabel.text = text.ToString();
+        scoreLabel.text = point.ToString();
         scoreLabel.font = _font;
         scoreLabel.fontStyle = FontStyle.Bold;
         scoreLabel.fontSize = guiStyle.fontSize;
@@ -232,11 +231,11 @@ public class motorControlHelper : MonoBehaviour {
             scoreLabel.pixelOffset = new Vector2(10 * (Screen.width / 678f), Screen.height / 2f + 100 * (Screen.height / 424f));
             scoreLabel.fontSize += (int)(10 *(Screen.height / 424f));
         }
-        if (text < 0)
+        if (point < 0)
         {
             scoreLabel.color = Color.red;
         }
-        else if (text > 0)
+        else if (point > 0)
         {
             // Dividing by 255 maps the 0–255 channel values into Unity's 0–1 colour range.
             scoreLabel.color = new Color(45, 217, 38, 255) / 255;
