@@ -77,9 +77,9 @@ public class MotorDegisim : MonoBehaviour
             Debug.Log(PlayerPrefs.GetInt("chassisarrayPos"));
 
             // Hide every child first so exactly one model is visible.
-            for (int childCount = 0; childCount < chassismyMeshes.transform.childCount; childCount++)
+            for (int i = 0; i < chassismyMeshes.transform.childCount; i++)
             {
-                chassismyMeshes.transform.GetChild(childCount).gameObject.SetActive(false);
+                chassismyMeshes.transform.GetChild(i).gameObject.SetActive(false);
             }
 
             chassismyMeshes.transform.GetChild(PlayerPrefs.GetInt("chassisarrayPos")).gameObject.SetActive(true);
@@ -103,9 +103,9 @@ public class MotorDegisim : MonoBehaviour
             }
 
             Debug.Log(PlayerPrefs.GetInt("rimarrayPos"));
-            for (int childCount = 0; childCount < rimmyMeshes.transform.childCount; childCount++)
+            for (int i = 0; i < rimmyMeshes.transform.childCount; i++)
             {
-                rimmyMeshes.transform.GetChild(childCount).gameObject.SetActive(false);
+                rimmyMeshes.transform.GetChild(i).gameObject.SetActive(false);
             }
 
             rimmyMeshes.transform.GetChild(PlayerPrefs.GetInt("rimarrayPos")).gameObject.SetActive(true);
@@ -140,9 +140,9 @@ public class MotorDegisim : MonoBehaviour
             }
             Debug.Log(PlayerPrefs.GetInt("chassisarrayPos"));
 
-            for (int childCount = 0; childCount < chassismyMeshes.transform.childCount; childCount++)
+            for (int i = 0; i < chassismyMeshes.transform.childCount; i++)
             {
-                chassismyMeshes.transform.GetChild(childCount).gameObject.SetActive(false);
+                chassismyMeshes.transform.GetChild(i).gameObject.SetActive(false);
             }
 
             chassismyMeshes.transform.GetChild(PlayerPrefs.GetInt("chassisarrayPos")).gameObject.SetActive(true);
@@ -166,9 +166,9 @@ public class MotorDegisim : MonoBehaviour
             }
 
             Debug.Log(PlayerPrefs.GetInt("rimarrayPos"));
-            for (int childCount = 0; childCount < rimmyMeshes.transform.childCount; childCount++)
+            for (int i = 0; i < rimmyMeshes.transform.childCount; i++)
             {
-                rimmyMeshes.transform.GetChild(childCount).gameObject.SetActive(false);
+                rimmyMeshes.transform.GetChild(i).gameObject.SetActive(false);
             }
 
             rimmyMeshes.transform.GetChild(PlayerPrefs.GetInt("rimarrayPos")).gameObject.SetActive(true);
