@@ -21,10 +21,10 @@ public class loading_scene : MonoBehaviour {
     public Text teextt;
     public Transform Canvas;
     bool once = false;
-    int mis;int skills;
+    int sceneIndex;int skills;
     public bool missio;
 
-    float i=0;
+    float progress=0;
 	/// <summary>
 	/// Two images pulse between their colours; each flips direction when its alpha crosses a
 	/// threshold, giving a hysteresis band (0.001 to 0.9 and 0.7 to 0.95).
@@ -69,20 +69,20 @@ public class loading_scene : MonoBehaviour {
         // panel is destroyed.
         if (Application.loadedLevel!=0)
         {
-            i=100;
-            teextt.text = (int)i + "%";
+            progress=100;
+            teextt.text = (int)progress + "%";
             StartCoroutine(wait ());
 
         }
 	    if (once) {
-            if (i<100)
+            if (progress<100)
             {
  
             // Progress grows 10 per second, so the bar fills in about 10 s; at 100 the handle sits
             // at x = 760.
-            i =i + Time.deltaTime * 10 ;
-	        teextt.text = "%" + ((int)i).ToString();
-	        kay.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(i * 7.6f, -1.5f);
+            progress =progress + Time.deltaTime * 10 ;
+	        teextt.text = "%" + ((int)progress).ToString();
+	        kay.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(progress * 7.6f, -1.5f);
 
      
 
@@ -90,8 +90,8 @@ public class loading_scene : MonoBehaviour {
 
             if (Application.loadedLevel!=0)
             {
-                i=100;
-                teextt.text = "%" + ((int)i).ToString();
+                progress=100;
+                teextt.text = "%" + ((int)progress).ToString();
                 StartCoroutine(wait ());
 
             }
@@ -116,11 +116,11 @@ public class loading_scene : MonoBehaviour {
          
          if (Canvas.GetComponent<cannvas>().missions == true)
          {
-             mis = Canvas.GetComponent<cannvas>().Missionss + 1;
+             sceneIndex = Canvas.GetComponent<cannvas>().Missionss + 1;
          }    
          else
          { 
-             mis = Canvas.GetComponent<cannvas>().Skillss + 11;
+             sceneIndex = Canvas.GetComponent<cannvas>().Skillss + 11;
          }
 
         StartCoroutine(LoadNewScene());
@@ -137,7 +137,7 @@ public class loading_scene : MonoBehaviour {
         yield return new WaitForSeconds(3);
 
        DontDestroyOnLoad(Panel.parent.gameObject);
-        AsyncOperation async = Application.LoadLevelAsync (mis);
+        AsyncOperation async = Application.LoadLevelAsync (sceneIndex);
         
             while (!async.isDone)
         {
