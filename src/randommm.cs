@@ -7,8 +7,8 @@ public class randommm : MonoBehaviour {
     void Start () {
         // The integer Range excludes its upper bound, so every index is reachable. An empty array
         // makes the indexing throw.
-        int randomtext = Random.Range(0, reklamlar.Length );
-        GetComponent<UnityEngine.UI.RawImage>().texture = reklamlar[randomtext];
+        int randomIndex = Random.Range(0, reklamlar.Length );
+        GetComponent<UnityEngine.UI.RawImage>().texture = reklamlar[randomIndex];
     }
 	
 	// Update is called once per frame

@@ -10,7 +10,7 @@ public class reklammBekle : MonoBehaviour {
     public bool once = true;
     // Use this for initialization
     void Start () {
-        StartCoroutine(oook());
+        StartCoroutine(toggleWait());
     }
 	
 	// Update is called once per frame
@@ -59,7 +59,7 @@ public class reklammBekle : MonoBehaviour {
     /// <summary>
     /// Toggles wait every 0–0.1 s (scaled time), so the bar grows in bursts about half the time.
     /// </summary>
-    IEnumerator oook()
+    IEnumerator toggleWait()
     {
         yield return new WaitForSeconds(Random.Range(0, 0.1f));
         if (wait)
@@ -70,6 +70,6 @@ public class reklammBekle : MonoBehaviour {
         {
             wait = true;
         }
-        StartCoroutine(oook());
+        StartCoroutine(toggleWait());
     }
 }
