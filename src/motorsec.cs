@@ -7,7 +7,7 @@ using UnityEngine;
 public class motorsec : Photon.MonoBehaviour {
 	private Transform Motor;
 	public Material[] mat ;
-	private int Motor1;
+	private int chassisIndex;
 	private int Teker;
 	private int Adam;
 	public int single;
@@ -19,7 +19,7 @@ public class motorsec : Photon.MonoBehaviour {
 		
 		if (single == 0) {
 			if (photonView.isMine) {
-				Motor1 = PlayerPrefs.GetInt ("SecilenChassis");
+				chassisIndex = PlayerPrefs.GetInt ("SecilenChassis");
 				Teker = PlayerPrefs.GetInt ("SecilenRims");
 				Adam = PlayerPrefs.GetInt ("SecilenClothes");
 				
@@ -39,8 +39,8 @@ public class motorsec : Photon.MonoBehaviour {
 				
 				// Remote copies at Start may not have received a state yet, so the defaults of 0
 				// are used.
-				transform.GetChild (Motor1).gameObject.SetActive (true);
-				Motor = transform.GetChild (Motor1);
+				transform.GetChild (chassisIndex).gameObject.SetActive (true);
+				Motor = transform.GetChild (chassisIndex);
 				
 				
 				Motor.GetChild (4).GetChild (Teker).gameObject.SetActive (true);
@@ -64,7 +64,7 @@ public class motorsec : Photon.MonoBehaviour {
 		if(stream.isWriting)
 		{
 			// Write and read order must match: chassis, rims, clothes.
-			stream.SendNext (Motor1);
+			stream.SendNext (chassisIndex);
 			stream.SendNext (Teker);
 			stream.SendNext (Adam);
 		}
@@ -77,7 +77,7 @@ public class motorsec : Photon.MonoBehaviour {
 			// Received indices are checked against this bike's hierarchy and material list before
 			// use, so bad values keep the previous selection.
 			if (IsValidSelection (chassis, rims, clothes)) {
-				Motor1 = chassis;
+				chassisIndex = chassis;
 				Teker = rims;
 				Adam = clothes;
 			}
@@ -96,15 +96,15 @@ public class motorsec : Photon.MonoBehaviour {
 			return false;
 		return mat != null && clothes >= 0 && clothes < mat.Length;
 	}
-	// Hides every chassis but Motor1, then every rim but Teker on that chassis.
+	// Hides every chassis but chassisIndex, then every rim but Teker on that chassis.
 	private void HideOtherSelections ()
 	{
 		for (int i = 0; i < transform.childCount; i++) {
-			if (i != Motor1) {
+			if (i != chassisIndex) {
 				transform.GetChild (i).gameObject.SetActive (false);
 			}
 		}
-		Motor = transform.GetChild (Motor1);
+		Motor = transform.GetChild (chassisIndex);
 		// Clears the other rims on the new chassis before lighting the chosen one.
 		for (int i = 0; i < Motor.GetChild(4).childCount; i++) {
 			if (i != Teker) {
@@ -116,7 +116,7 @@ public class motorsec : Photon.MonoBehaviour {
 	void Update () {
 		if (single == 0) {
 			if (photonView.isMine) {
-				Motor1 = PlayerPrefs.GetInt ("SecilenChassis");
+				chassisIndex = PlayerPrefs.GetInt ("SecilenChassis");
 				Teker = PlayerPrefs.GetInt ("SecilenRims");
 				Adam = PlayerPrefs.GetInt ("SecilenClothes");
 				
@@ -139,8 +139,8 @@ public class motorsec : Photon.MonoBehaviour {
 				
 				
 				
-				transform.GetChild (Motor1).gameObject.SetActive (true);
-				Motor = transform.GetChild (Motor1);
+				transform.GetChild (chassisIndex).gameObject.SetActive (true);
+				Motor = transform.GetChild (chassisIndex);
 				
 				
 				Motor.GetChild (4).GetChild (Teker).gameObject.SetActive (true);
