@@ -4,7 +4,6 @@ public class A1engelScript3 : MonoBehaviour
 {
     public bool asd;
     Vector3 currentAngle;
-    private float asd2;
 
 		// Start is called before the first frame update
 		void Start()
@@ -17,10 +16,9 @@ public class A1engelScript3 : MonoBehaviour
         if (asd == true)
         {
             
-            asd2 = Time.deltaTime;
             // Steps at most 69 degrees per second, so x going from 0 to 90 takes about 1.3
             // seconds.
-            currentAngle = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles, new Vector3(90f, currentAngle.y, currentAngle.z), 69f * asd2);
+            currentAngle = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles, new Vector3(90f, currentAngle.y, currentAngle.z), 69f * Time.deltaTime);
             transform.GetChild(1).transform.localEulerAngles = currentAngle;
             
         }

@@ -4,7 +4,6 @@ public class S1engelScript : MonoBehaviour
 {
     public int asd;
     Vector3 currentAngle;
-    private float asd2;
 
     // Start is called before the first frame update
     void Start()
@@ -18,10 +17,9 @@ public class S1engelScript : MonoBehaviour
         if (asd == 1)
         {
             
-            asd2 = Time.deltaTime;
             // Steps at most 40 degrees per second, so x going from 0 to 90 takes about 2.25
             // seconds.
-            currentAngle = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles, new Vector3(90f, currentAngle.y, currentAngle.z), 40f * asd2);
+            currentAngle = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles, new Vector3(90f, currentAngle.y, currentAngle.z), 40f * Time.deltaTime);
             transform.GetChild(1).transform.localEulerAngles = currentAngle;
             
         }

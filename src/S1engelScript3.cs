@@ -4,7 +4,6 @@ public class S1engelScript3 : MonoBehaviour
 {
     public int asd;
     Vector3 currentAngle;
-    private float asd2;
 
     // Start is called before the first frame update
     void Start()
@@ -18,10 +17,9 @@ public class S1engelScript3 : MonoBehaviour
         if (asd == 1)
         {
             
-            asd2 = Time.deltaTime;
             // Index 1 requires at least two children. At 69 degrees per second, 0 to 90 takes
             // about 1.3 seconds.
-            currentAngle = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles, new Vector3(90f, currentAngle.y, currentAngle.z), 69f * asd2);
+            currentAngle = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles, new Vector3(90f, currentAngle.y, currentAngle.z), 69f * Time.deltaTime);
             transform.GetChild(1).transform.localEulerAngles = currentAngle;
             
         }

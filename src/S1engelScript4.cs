@@ -9,7 +9,6 @@ public class S1engelScript4 : MonoBehaviour {
 	public bool asd;
 	Vector3 currentAngle;
 	Vector3 currentAngle2;
-	float asd2;
 	// Use this for initialization
 	void Start () {
 
@@ -19,12 +18,11 @@ public class S1engelScript4 : MonoBehaviour {
 	void Update () {
 		if(asd)
 		{
-			asd2 = Time.deltaTime;
 			// Turns at most 62 degrees per second; the x and z targets come from the previous
 			// frame's result.
-			currentAngle = Vector3.MoveTowards(transform.GetChild(0).transform.localEulerAngles,new Vector3(currentAngle.x,75,currentAngle.z),62*asd2);
+			currentAngle = Vector3.MoveTowards(transform.GetChild(0).transform.localEulerAngles,new Vector3(currentAngle.x,75,currentAngle.z),62*Time.deltaTime);
 			transform.GetChild(0).transform.localEulerAngles = currentAngle;
-			currentAngle2 = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles,new Vector3(currentAngle2.x,75,currentAngle2.z),62*asd2);
+			currentAngle2 = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles,new Vector3(currentAngle2.x,75,currentAngle2.z),62*Time.deltaTime);
 			transform.GetChild(1).transform.localEulerAngles = currentAngle2;
 
 		}

@@ -6,8 +6,6 @@ using System.Collections;
 /// Cage: one second after entry, rises toward local Y 123 at 1.5 units per second.
 /// </summary>
 public class a3KafesYukselme : MonoBehaviour {
-    Vector3 currentPos;
-    float asd2;
     public bool cals ;
 	// Use this for initialization
 	void Start () {
@@ -19,9 +17,7 @@ public class a3KafesYukselme : MonoBehaviour {
 
         if (cals )
         {
-            asd2 = Time.deltaTime;
-            currentPos = Vector3.MoveTowards(transform.localPosition, new Vector3(transform.localPosition.x, 123, transform.localPosition.z), 1.5f * asd2);
-            transform.localPosition = currentPos;
+            transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(transform.localPosition.x, 123, transform.localPosition.z), 1.5f * Time.deltaTime);
             GetComponent<BoxCollider>().enabled = false;
         }
 	}

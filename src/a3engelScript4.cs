@@ -6,7 +6,6 @@ using UnityEngine;
 public class a3engelScript4 : MonoBehaviour {
     public bool asd;
     private Vector3 currentAngle;
-    private float asd2;  
     // Use this for initialization
     void Start () {
 	
@@ -17,9 +16,8 @@ public class a3engelScript4 : MonoBehaviour {
 
         if (this.asd)
         {
-            asd2 = Time.deltaTime;
             // Y and Z targets come from the previous frame's angle, zero before the first step.
-            currentAngle = Vector3.MoveTowards(transform.localEulerAngles, new Vector3(20, currentAngle.y, currentAngle.z), 14 * asd2);        
+            currentAngle = Vector3.MoveTowards(transform.localEulerAngles, new Vector3(20, currentAngle.y, currentAngle.z), 14 * Time.deltaTime);        
             transform.localEulerAngles = (currentAngle);
             
         }

@@ -7,7 +7,6 @@ public class a3engelScript5 : MonoBehaviour {
 
     public bool asd;
     private Vector3 currentAngle;
-    private float asd2;
     // Use this for initialization
     void Start()
     {
@@ -20,9 +19,8 @@ public class a3engelScript5 : MonoBehaviour {
 
         if (this.asd)
         {
-            asd2 = Time.deltaTime;
             // X and Y targets come from the previous frame's angle, zero before the first step.
-            currentAngle = Vector3.MoveTowards(transform.localEulerAngles, new Vector3(currentAngle.x, currentAngle.y, 30), 14 * asd2);
+            currentAngle = Vector3.MoveTowards(transform.localEulerAngles, new Vector3(currentAngle.x, currentAngle.y, 30), 14 * Time.deltaTime);
             transform.localEulerAngles = (currentAngle);
             
         }

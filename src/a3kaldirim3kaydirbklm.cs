@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class a3kaldirim3kaydirbklm : MonoBehaviour {
     Vector3 kaldirimson;
-    float kkk;
 
     public GameObject kaldirim2ci;
 
@@ -17,17 +16,16 @@ public class a3kaldirim3kaydirbklm : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        kkk = Time.deltaTime;
         if (kaldirim2ci.gameObject.GetComponent<a3kaydirmakaldirim2>().kaldirtetik == 2){
             // The value 2 is set by a3kaydirmakaldirim2 on trigger entry.
-            kaldirimson = Vector3.MoveTowards(transform.localPosition, new Vector3(4.34f, -48.81f, 22.798f), 49 * kkk);
+            kaldirimson = Vector3.MoveTowards(transform.localPosition, new Vector3(4.34f, -48.81f, 22.798f), 49 * Time.deltaTime);
             transform.localPosition = kaldirimson;
         }
         // Shown code sets only 2, so this branch runs only if kaldirtetik is set to 5 some other
         // way.
         if (kaldirim2ci.gameObject.GetComponent<a3kaydirmakaldirim2>().kaldirtetik == 5)
         {
-            kaldirimson = Vector3.MoveTowards(transform.localPosition, new Vector3(52.67f,-36.27f,22.12f), 49 * kkk);
+            kaldirimson = Vector3.MoveTowards(transform.localPosition, new Vector3(52.67f,-36.27f,22.12f), 49 * Time.deltaTime);
             transform.localPosition = kaldirimson;
         }
 	}
