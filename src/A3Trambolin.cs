@@ -18,14 +18,14 @@ public class A3Trambolin : MonoBehaviour {
 	void Update () {
 	
 	}
-        void OnCollisionStay(Collision asd)
+        void OnCollisionStay(Collision collision)
     {
-        if (asd.gameObject.tag == "Teker")
+        if (collision.gameObject.tag == "Teker")
         {
-            asd.transform.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            collision.transform.GetComponent<Rigidbody>().velocity = Vector3.zero;
             // With VelocityChange, 2*deger*deltaTime is added each step; deger 500 at 0.02 s gives
             // 20 units/s upward.
-            asd.transform.GetComponent<Rigidbody>().AddForce(new Vector3(0, 2, 0) * deger * Time.deltaTime, ForceMode.VelocityChange);
+            collision.transform.GetComponent<Rigidbody>().AddForce(new Vector3(0, 2, 0) * deger * Time.deltaTime, ForceMode.VelocityChange);
         }
     }
 }

@@ -18,7 +18,7 @@ public class S1PotaCarpma : MonoBehaviour {
     /// <summary>
     /// Any collision turns on physics, so the object falls under gravity.
     /// </summary>
-    void OnCollisionEnter(Collision asd)
+    void OnCollisionEnter(Collision collision)
     {
             GetComponent<Rigidbody>().isKinematic = false;
             GetComponent<Rigidbody>().useGravity = true;

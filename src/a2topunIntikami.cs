@@ -19,9 +19,9 @@ public class a2topunIntikami : MonoBehaviour {
     {
 	
 	}
-        void OnCollisionStay(Collision asd)
+        void OnCollisionStay(Collision collision)
         {
-            if (asd.collider.gameObject.tag == "Teker")
+            if (collision.collider.gameObject.tag == "Teker")
         {
             
                 motor.GetComponent<Motor1>().topFreni = true;
@@ -31,9 +31,9 @@ public class a2topunIntikami : MonoBehaviour {
         }
 
         }
-        void OnCollisionExit(Collision asd)
+        void OnCollisionExit(Collision collision)
         {
-            if (asd.collider.gameObject.tag == "Teker")
+            if (collision.collider.gameObject.tag == "Teker")
             {
                 StartCoroutine("gecis");
             }

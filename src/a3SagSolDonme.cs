@@ -13,7 +13,7 @@ public class a3SagSolDonme : MonoBehaviour
     public Vector3 gecici;
     public bool degerler;
     bool once = true;
-    float a = 1;
+    float speedFactor = 1;
    
     void Start()
     {
@@ -29,7 +29,7 @@ public class a3SagSolDonme : MonoBehaviour
             {
                 // Lerp toward x + 42 but stop at x + 40, so each swing ends before the ease-out
                 // slows it toward the target.
-                transform.localEulerAngles = new Vector3(Mathf.LerpAngle(transform.localEulerAngles.x, x + 42, Time.deltaTime * a), transform.localEulerAngles.y, transform.localEulerAngles.z);
+                transform.localEulerAngles = new Vector3(Mathf.LerpAngle(transform.localEulerAngles.x, x + 42, Time.deltaTime * speedFactor), transform.localEulerAngles.y, transform.localEulerAngles.z);
         
                 if (Mathf.DeltaAngle(x, transform.localEulerAngles.x) > 40)
                 {
@@ -41,7 +41,7 @@ public class a3SagSolDonme : MonoBehaviour
             }
             else
             {
-                transform.localEulerAngles = new Vector3(Mathf.LerpAngle(transform.localEulerAngles.x, x - 42, Time.deltaTime * a), transform.localEulerAngles.y, transform.localEulerAngles.z);
+                transform.localEulerAngles = new Vector3(Mathf.LerpAngle(transform.localEulerAngles.x, x - 42, Time.deltaTime * speedFactor), transform.localEulerAngles.y, transform.localEulerAngles.z);
               
                 // The far side is reached when X is within a random fraction below 42 degrees of
                 // the start.
@@ -61,10 +61,10 @@ public class a3SagSolDonme : MonoBehaviour
 
     IEnumerator wait() {
         // Integer Random.Range excludes the max, so the pause is 1 or 2 seconds and the next speed
-        // factor a is 2 to 9.
+        // factor is 2 to 9.
         yield return new WaitForSeconds(UnityEngine.Random.Range(1,3));
         degerler = true;
-        a = UnityEngine.Random.Range(2, 10);
+        speedFactor = UnityEngine.Random.Range(2, 10);
 
     }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class a3engel_metal_up_down : MonoBehaviour {
 
-    bool updpwn;
+    bool inTrigger;
     public GameObject Body;
 	// Use this for initialization
 	void Start () {
@@ -14,19 +14,19 @@ public class a3engel_metal_up_down : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (updpwn) 
+        if (inTrigger) 
         {
-            Vector3 asd = transform.position + (new Vector3(0, 70 * Time.deltaTime, 0));
+            Vector3 target = transform.position + (new Vector3(0, 70 * Time.deltaTime, 0));
             // Lerping toward a point 70 * deltaTime above moves only a small fraction of that step
             // each frame.
-            transform.position = Vector3.Lerp(transform.position, asd, 10.0f * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, target, 10.0f * Time.deltaTime);
             Body.GetComponent<Rigidbody>().AddForce(Body.transform.right * 20000 * Time.deltaTime);
         }
 	}
     private void OnTriggerEnter() {
-        updpwn = true;
+        inTrigger = true;
     }
     private void OnTriggerExit() {
-        updpwn = false;
+        inTrigger = false;
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class a3engel_metal_up_down2 : MonoBehaviour {
 
-    bool aaa;
+    bool inTrigger;
 	// Use this for initialization
 	void Start () {
 	
@@ -13,20 +13,20 @@ public class a3engel_metal_up_down2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (aaa)
+        if (inTrigger)
         {
-            Vector3 asd = transform.position + (new Vector3(0, -350 * Time.deltaTime, 0));
+            Vector3 target = transform.position + (new Vector3(0, -350 * Time.deltaTime, 0));
             // Moves 350 * deltaTime * deltaTime per frame, so the drop rate depends on frame time.
-            transform.position = Vector3.Lerp(transform.position, asd, 1.0f * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, target, 1.0f * Time.deltaTime);
             Debug.Log("ASDFaaaaaa");
         }
 	}
     private void OnTriggerEnter()
     {
-        aaa = true;
+        inTrigger = true;
     }
     private void OnTriggerExit()
     {
-        aaa = false;
+        inTrigger = false;
     }
 }
