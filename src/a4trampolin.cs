@@ -9,11 +9,11 @@ public class a4trampolin : MonoBehaviour {
     public float deger;
     public Transform motor;
 
-    void OnCollisionStay(Collision asd)
+    void OnCollisionStay(Collision col)
     {
-        if (asd.gameObject.tag == "Teker")
+        if (col.gameObject.tag == "Teker")
         {
-            asd.transform.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            col.transform.GetComponent<Rigidbody>().velocity = Vector3.zero;
             // The kick goes to child 7 of the last active bike among the first six children of
             // motor, with 2*deger*deltaTime added each step as on A3Trambolin.
             Transform bike = null;

@@ -16,9 +16,9 @@ public class dalga : MonoBehaviour {
 	/// On the player's entry, releases children 0, 3, 5, 7, 9 and 11 of "ibreler" so physics moves
 	/// them.
 	/// </summary>
-	void OnTriggerEnter(Collider x)
+	void OnTriggerEnter(Collider col)
 	{
-		if (x.gameObject.tag == "Player")
+		if (col.gameObject.tag == "Player")
 		{
 			print ("degdfi");
 			// Requires an object named "ibreler" with at least 12 children, each with a Rigidbody,

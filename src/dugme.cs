@@ -18,16 +18,16 @@ public class dugme : MonoBehaviour {
 	{
 		
 	}
-	void OnTriggerStay(Collider asd)
+	void OnTriggerStay(Collider col)
 	{
-		if (asd.gameObject == Onteker)
+		if (col.gameObject == Onteker)
 		{
 			motor.GetComponent<Motorcycle_New> ().inAirRotationSpeedLeft = 170f;
 		}
 	}
-	void OnTriggerExit(Collider dsa)
+	void OnTriggerExit(Collider col)
 	{
-		if (dsa.gameObject == Onteker)
+		if (col.gameObject == Onteker)
 		{
 			motor.GetComponent<Motorcycle_New> ().inAirRotationSpeedLeft = 70f;
 		}

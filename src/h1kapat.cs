@@ -18,9 +18,9 @@ public class h1kapat : MonoBehaviour {
     /// <summary>
     /// Disables dgme1's capsule collider once arkateker hits. Nothing here turns it back on.
     /// </summary>
-    void OnCollisionEnter(Collision asd)
+    void OnCollisionEnter(Collision col)
     {
-        if (asd.gameObject == arkateker)
+        if (col.gameObject == arkateker)
         {
             dgme1.gameObject.GetComponent<CapsuleCollider>().enabled = false;
         }

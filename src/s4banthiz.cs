@@ -19,9 +19,9 @@ public class s4banthiz : MonoBehaviour
     {
         
     }
-    void OnCollisionStay(Collision hizdsrme)
+    void OnCollisionStay(Collision col)
     {
-        if(hizdsrme.transform.tag == "Teker")
+        if(col.transform.tag == "Teker")
         {
             // kasa is read as six bike variants. Every active one needs a child 7 with a
             // Rigidbody.
@@ -36,7 +36,7 @@ public class s4banthiz : MonoBehaviour
             
            
         }
-        if(hizdsrme.gameObject.name == "prop_weight_ton")
+        if(col.gameObject.name == "prop_weight_ton")
         {
             // The weight uses a much larger factor, 130000 against 8000, so it moves even with its
             // much larger mass.
@@ -44,9 +44,9 @@ public class s4banthiz : MonoBehaviour
         }
     }
 
-    void OnTriggerEnter(Collider asass)
+    void OnTriggerEnter(Collider col)
     {
-        if (asass.transform.tag == "Teker")
+        if (col.transform.tag == "Teker")
         {
             
         }

@@ -16,9 +16,9 @@ public class s4box007 : MonoBehaviour
     {
         
     }
-    void OnCollisionEnter(Collision xx)
+    void OnCollisionEnter(Collision col)
     {
-        if(xx.gameObject.tag == "Teker")
+        if(col.gameObject.tag == "Teker")
         {
             GetComponent<Rigidbody>().isKinematic = false; 
         }

@@ -20,12 +20,12 @@ public class s4grvskvvetdsm : MonoBehaviour
     {
         
     }
-    void OnTriggerStay(Collider dssd)
+    void OnTriggerStay(Collider col)
     {
         // boru1 must carry s4gyzerdsme. The flag is checked before the tag on every stay.
-        if(boru1.GetComponent<s4gyzerdsme>().deger1 && dssd.transform.tag =="motor")
+        if(boru1.GetComponent<s4gyzerdsme>().deger1 && col.transform.tag =="motor")
         {
-            motor = dssd.gameObject;
+            motor = col.gameObject;
             motor.GetComponent<Rigidbody>().AddForce(new Vector3(degerx, degery, 0));
         }
     }

@@ -24,10 +24,10 @@ public class a3SmitVincİn : MonoBehaviour {
     {
         indir = 1;
     }
-    private void OnTriggerExit(Collider vinc2)
+    private void OnTriggerExit(Collider col)
     {
 
         // Only the back wheel leaving the trigger stops the movement.
-        if (vinc2.gameObject.name == "BackWheel") { indir = 0; }
+        if (col.gameObject.name == "BackWheel") { indir = 0; }
     }
 }
