@@ -7,12 +7,12 @@ using System.Collections;
 public class animat : MonoBehaviour {
 	Animator anim;
 	public bool hareket;
-	int a;
+	int phase;
 	bool tekrar = true;
 	bool tekrar1 = true;
-	bool aa;
-	bool bb;
-	float c;
+	bool rampUp;
+	bool rampDown;
+	float speed;
 	float d;
 	// Use this for initialization
 	void Start () 
@@ -24,33 +24,33 @@ public class animat : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (aa)
+		if (rampUp)
 		{
 			// Aims at 1.5 so the value passes 1 and ends the ramp, instead of only approaching 1.
-			c = Mathf.Lerp (c, 1.5f, Time.deltaTime);
-			anim.SetFloat ("Speed", c);
-			if (c > 1)
+			speed = Mathf.Lerp (speed, 1.5f, Time.deltaTime);
+			anim.SetFloat ("Speed", speed);
+			if (speed > 1)
 			{
-				aa = false;
+				rampUp = false;
 			}
 		}
-		if (bb)
+		if (rampDown)
 		{
 			// Aims at -0.5 so the value crosses 0 and stops.
-			c = Mathf.Lerp (c, -0.5f, Time.deltaTime);
-			anim.SetFloat ("Speed", c);
-			if (c < 0)
+			speed = Mathf.Lerp (speed, -0.5f, Time.deltaTime);
+			anim.SetFloat ("Speed", speed);
+			if (speed < 0)
 			{
-				bb = false;
+				rampDown = false;
 			}
 		}
 		// The repeat flags keep Update from starting another coroutine while one is still waiting.
-		if (a == 0 && tekrar)
+		if (phase == 0 && tekrar)
 		{
 			StartCoroutine ("waitt");
 			tekrar = false;
 		}
-		if (a == 1 && tekrar1)
+		if (phase == 1 && tekrar1)
 		{
 			StartCoroutine ("waitt1");
 			tekrar1 = false;
@@ -60,15 +60,15 @@ public class animat : MonoBehaviour {
 	IEnumerator waitt()
 	{
 		yield return new WaitForSeconds (6.5f);
-		aa = true;
+		rampUp = true;
 		tekrar = true;
-		a++;
+		phase++;
 	}
 	IEnumerator waitt1()
 	{
 		yield return new WaitForSeconds (6.5f);
-		bb = true;
+		rampDown = true;
 		tekrar1 = true;
-		a--;
+		phase--;
 	}
 }
