@@ -24,13 +24,13 @@ public class asdamp : MonoBehaviour
     {
         zaman = Time.deltaTime;
         // While tut stays true, every frame relaunches alet upward at 16 units per second and
-        // starts another asd coroutine, so several can overlap until the first clears tut 0.4 s
-        // later.
+        // starts another freezeAfterLaunch coroutine, so several can overlap until the first
+        // clears tut 0.4 s later.
         if (tut)
         {
             alet.GetComponent<Rigidbody>().isKinematic = false;
             alet.GetComponent<Rigidbody>().velocity = new Vector3(0, 16, 0);
-          StartCoroutine(asd());
+          StartCoroutine(freezeAfterLaunch());
           
         }
     }
@@ -45,7 +45,7 @@ public class asdamp : MonoBehaviour
     /// Launch, then freeze after 0.4 s, release after another 0.8 s, then push down at 3 units per
     /// second and freeze again within the same step.
     /// </summary>
-    IEnumerator asd() { 
+    IEnumerator freezeAfterLaunch() { 
     yield return new WaitForSeconds(0.4f);
     tut = false;
     alet.GetComponent<Rigidbody>().isKinematic = true;
