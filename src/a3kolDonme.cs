@@ -14,7 +14,7 @@ public class a3kolDonme : MonoBehaviour {
     public Vector3 hiz;
     public bool topIcin;
     public bool trr;
-    bool once = true;
+    bool rising = true;
     // Use this for initialization
     void Start () {
         // Child 0 must be the ball with a Rigidbody, and its start position is saved for each
@@ -27,17 +27,17 @@ public class a3kolDonme : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (once)
+        if (rising)
         {
             transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(transform.localPosition.x, y + 10, transform.localPosition.z), Time.deltaTime * 6);
             // The turn points 119 and 105 are absolute local heights, so they match a start height
             // near 112 rather than y plus or minus 10.
-            if (transform.localPosition.y > 119) { once = false; }
+            if (transform.localPosition.y > 119) { rising = false; }
         }
         else
         {
             transform.localPosition = Vector3.MoveTowards(transform.localPosition, new Vector3(transform.localPosition.x, y-10, transform.localPosition.z), Time.deltaTime * 6);
-            if (transform.localPosition.y <= 105) { once = true; }
+            if (transform.localPosition.y <= 105) { rising = true; }
         }
     }
 

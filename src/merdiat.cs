@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class merdiat : MonoBehaviour {
     public float y;
-    bool once=true;
+    bool rising=true;
 	// Use this for initialization
 	void Start () {
 
@@ -13,14 +13,14 @@ public class merdiat : MonoBehaviour {
 	void Update () {
         // Rises toward y + 20 but stops at 19.9, since the Lerp only approaches its target; then
         // it sinks back and rises again once within 0.5 of the start.
-        if (transform.position.y < y + 19.9f && once)
+        if (transform.position.y < y + 19.9f && rising)
         {
             transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x, y + 20, transform.position.z), Time.deltaTime * 0.5f);
 
         }
         else
         {
-            once = false;
+            rising = false;
 
 
             transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x, y, transform.position.z), Time.deltaTime * 0.5f);
@@ -28,7 +28,7 @@ public class merdiat : MonoBehaviour {
 
             if (transform.position.y < y + 0.5f)
             {
-                once = true;
+                rising = true;
             }
 
         }
