@@ -33,13 +33,13 @@ public class kazik7 : MonoBehaviour {
 			transform.position = kendisi;
 		}
 	}
-	void OnCollisionEnter(Collision kazik)
+	void OnCollisionEnter(Collision col)
 	{
 		// In mode 2 the counters move twice per hit, so the sink coroutine still starts only once,
 		// when the second counter first reaches 1.
 		if(ikibl == 2)
 		{
-			if (kazik.gameObject.name == "FrontWheel")
+			if (col.gameObject.name == "FrontWheel")
 			{
 				sayi = sayi +1;
 				if (sayi == 1)
@@ -49,7 +49,7 @@ public class kazik7 : MonoBehaviour {
 				}
 			}
 			// The back wheel counts only after the front wheel has touched.
-			if (kazik.gameObject.name == "BackWheel" && ondegdi)
+			if (col.gameObject.name == "BackWheel" && ondegdi)
 			{
 				sayi2 = sayi2 +1;
 				if (sayi2 == 1)
@@ -61,7 +61,7 @@ public class kazik7 : MonoBehaviour {
 				}
 			}
 		}
-		if (kazik.gameObject.name == "FrontWheel")
+		if (col.gameObject.name == "FrontWheel")
 		{
 			sayi = sayi +1;
 			if (sayi == 1)
@@ -70,7 +70,7 @@ public class kazik7 : MonoBehaviour {
 				ondegdi = true;
 			}
 		}
-		if (kazik.gameObject.name == "BackWheel" && ondegdi)
+		if (col.gameObject.name == "BackWheel" && ondegdi)
 		{
 			sayi2 = sayi2 +1;
 			if (sayi2 == 1)
