@@ -55,7 +55,7 @@ public class photonn : Photon.MonoBehaviour {
         // example, a checkpoint at (10,0,0) with center (0,1,0) spawns at (10,1,0). "Check" must
         // be a valid child index; unset reads 0, the first checkpoint. PUN looks up the prefab by
         // the player's name.
-        MotorAna = (GameObject)PhotonNetwork.Instantiate(player.transform.name, new Vector3(chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.x + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.x, chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.y + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.y, chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.z + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.z), Quaternion.identity, 0);
+        MotorAna = PhotonNetwork.Instantiate(player.transform.name, new Vector3(chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.x + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.x, chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.y + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.y, chechkpoints.GetChild(PlayerPrefs.GetInt("Check")).transform.position.z + chechkpoints.transform.GetChild(PlayerPrefs.GetInt("Check")).GetComponent<BoxCollider>().center.z), Quaternion.identity, 0);
         MotorAna.transform.parent = Yunuss;
         Cameraaa.GetComponent<S1smootFollow2D>().MotorAna = MotorAna.transform;
         canvas.GetComponent<gerisayim>().MotorAna = MotorAna.transform;
