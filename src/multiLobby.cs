@@ -24,10 +24,10 @@ public class multiLobby : Photon.MonoBehaviour {
 
 	void OnJoinedLobby() {
 		connectError.GetComponent<Text> ().text = string.Empty;
-		StartCoroutine (ww ());
+		StartCoroutine (showPlayerCounts ());
 	}
 
-	IEnumerator ww()
+	IEnumerator showPlayerCounts()
 	{
 		yield return new WaitForSeconds (1);
 		foreach (RoomInfo room in PhotonNetwork.GetRoomList())
