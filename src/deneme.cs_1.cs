@@ -6,20 +6,20 @@ using System.Collections.Generic;
 /// </summary>
 public class denemeScript : MonoBehaviour 
 {
-	List <Collider> asd = new List<Collider> ();
+	List <Collider> collidersInside = new List<Collider> ();
 	void OnTriggerEnter(Collider other)
 	{
 		// The check stops a repeated enter event from adding a duplicate.
-		if (!asd.Contains(other))
+		if (!collidersInside.Contains(other))
 		{
-			asd.Add (other);
+			collidersInside.Add (other);
 		}
 	}
 	void OnTriggerExit(Collider other)
 	{
-		if (asd.Contains(other))
+		if (collidersInside.Contains(other))
 		{
-			asd.Remove (other);
+			collidersInside.Remove (other);
 		}
 	}
 	// Use this for initialization

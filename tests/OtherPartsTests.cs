@@ -429,7 +429,7 @@ public class OtherPartsTests : GameTest
     {
         var zone = Script<denemeScript>("Zone");
         Trigger(zone, 2f);
-        var inside = (List<Collider>)typeof(denemeScript).GetField("asd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(zone);
+        var inside = (List<Collider>)typeof(denemeScript).GetField("collidersInside", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(zone);
         Rigidbody a = Body("A"), b = Body("B");
         MoveInto(a, zone);
         // Deactivated it gets no Exit, as in Unity, so coming back is a second Enter.
