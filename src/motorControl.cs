@@ -88,12 +88,12 @@ public class motorControl : MonoBehaviour {
 		and_turnBackwardButton.color = new Color(0.5f, 0.5f, 0.5f, mobileButtonStartAlpha);
 		and_jumpButton.color = new Color(0.5f, 0.5f, 0.5f,  mobileButtonStartAlpha);
 
-		soundSource_idle = gameObject.AddComponent<AudioSource>() as AudioSource;
+		soundSource_idle = gameObject.AddComponent<AudioSource>();
 		soundSource_idle.clip = sound_idle;
 		soundSource_idle.volume = 0.5f;
 		soundSource_idle.loop = true;
 
-		soundSource_acceleration = gameObject.AddComponent<AudioSource>() as AudioSource;
+		soundSource_acceleration = gameObject.AddComponent<AudioSource>();
 		soundSource_acceleration.clip = sound_acceleration;
 		soundSource_acceleration.volume = 0.5f;
 		soundSource_acceleration.loop = true;
