@@ -4,7 +4,6 @@ public class engelScript4 : MonoBehaviour
 {
     public int asd;
     Vector3 currentAngle;
-    private float asd2;
 
 		// Start is called before the first frame update
 		void Start()
@@ -19,9 +18,8 @@ public class engelScript4 : MonoBehaviour
         if (asd == 1)
         {
             
-            asd2 = Time.deltaTime;
             // Moves at most 69 degrees per second, so a 90-degree swing needs about 1.3 seconds.
-            currentAngle = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles, new Vector3(90f, currentAngle.y, currentAngle.z), 69f * asd2);
+            currentAngle = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles, new Vector3(90f, currentAngle.y, currentAngle.z), 69f * Time.deltaTime);
             transform.GetChild(1).transform.localEulerAngles = currentAngle;
             
         }

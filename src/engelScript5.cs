@@ -8,7 +8,7 @@ public class engelScript5 : MonoBehaviour {
 	public int asd;
 	Vector3 currentAngle;
 	Vector3 currentAngle2;
-	float asd2;
+	float deltaTime;
 		// Use this for initialization
 	void Start () {
 
@@ -18,11 +18,11 @@ public class engelScript5 : MonoBehaviour {
 	void Update () {
 		if(asd == 1)
 		{	
-			asd2 = Time.deltaTime;
+			deltaTime = Time.deltaTime;
 			// Turns at most 52 degrees per second.
-			currentAngle = Vector3.MoveTowards(transform.GetChild(0).transform.localEulerAngles,new Vector3(currentAngle.x,75,currentAngle.z),52*asd2);
+			currentAngle = Vector3.MoveTowards(transform.GetChild(0).transform.localEulerAngles,new Vector3(currentAngle.x,75,currentAngle.z),52*deltaTime);
 			transform.GetChild(0).transform.localEulerAngles = currentAngle;
-			currentAngle2 = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles,new Vector3(currentAngle2.x,105,currentAngle2.z),52*asd2);
+			currentAngle2 = Vector3.MoveTowards(transform.GetChild(1).transform.localEulerAngles,new Vector3(currentAngle2.x,105,currentAngle2.z),52*deltaTime);
 			transform.GetChild(1).transform.localEulerAngles = currentAngle2;
 		}
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.CrossPlatformInput;
 namespace UnityStandardAssets.CrossPlatformInput
 {
     public class buttonSec : MonoBehaviour
@@ -33,7 +32,6 @@ namespace UnityStandardAssets.CrossPlatformInput
                     gameObject.SetActive(false);
                     transform.GetComponent<Button>().enabled = false;
                     transform.GetComponent<Image>().enabled = false;
-                    transform.GetComponent<Button>().enabled = false;
                 }
             }
         }
