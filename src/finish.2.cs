@@ -1,9 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using UnityEngine;
 using UnityEngine.UI;
-using System.Collections;
 
 public class finish : MonoBehaviour {
 
