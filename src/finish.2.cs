@@ -232,15 +232,13 @@ public class finish : MonoBehaviour {
                 }
                 PlayerPrefs.SetInt("AnaaPara", PlayerPrefs.GetInt("AnaaPara") + para);
                 finished = false;
-                int z = PlayerPrefs.GetInt("Puan");
                 // Integer division: 22000 adds 2200 points, and 12345 adds 1234.
-                double zz = para / 10;
-                PlayerPrefs.SetInt("Puan", z + (int)zz);
-                int vaa = PlayerPrefs.GetInt("Puan");
+                PlayerPrefs.SetInt("Puan", PlayerPrefs.GetInt("Puan") + para / 10);
+                int puan = PlayerPrefs.GetInt("Puan");
                 if (Social.localUser.authenticated)
                 {
                     // Reports the cumulative Puan total, not this race's gain.
-                    Social.ReportScore(vaa, "LEADERBOARD_ID_PLACEHOLDER", (bool succes) =>
+                    Social.ReportScore(puan, "LEADERBOARD_ID_PLACEHOLDER", (bool succes) =>
                     {
                         if (succes)
                         {
