@@ -191,7 +191,7 @@ public class Biker1 : MonoBehaviour {
 
         // Splits tiltSmooth into positive back and forward amounts; -0.5 gives back 0.5, forward
         // 0.
-        float tiltSmooth2 = -Mathf.Clamp(tiltSmooth, -1f, 0.0f);
+        float tiltBackness = -Mathf.Clamp(tiltSmooth, -1f, 0.0f);
         float tiltForwardness = Mathf.Clamp(tiltSmooth, 0f, 1f);
         if (tiltSmooth < 0) {
             RightBilek.transform.position = Vector3.Lerp(RightBilek.transform.position, GeriSagEl.transform.position, 4f * Time.deltaTime);
@@ -214,14 +214,14 @@ public class Biker1 : MonoBehaviour {
             LeftBilek.transform.position = Vector3.Lerp(LeftBilek.transform.position, İleriSolEl.transform.position, 4f * Time.deltaTime);
             LeftBilek.transform.rotation = Quaternion.Slerp(LeftBilek.transform.rotation, İleriSolEl.transform.rotation, 4f * Time.deltaTime);
         }
-        tiltPositionTarget = tiltBack * tiltSmooth2 + tiltForward * tiltForwardness;
+        tiltPositionTarget = tiltBack * tiltBackness + tiltForward * tiltForwardness;
 
         // Set after the targets above, so forward input reaches the tilt only next frame through
         // the snapped value.
         if (mobilTrans != null && mobilTrans.GetComponent<Joystick>().x > 0) {
             tiltSmooth = mobilTrans.GetComponent<Joystick>().x / 100;
         }
-        float tiltAngleTarget = tiltSmooth2 * tiltAngleBack + tiltForwardness * tiltAngleForward;
+        float tiltAngleTarget = tiltBackness * tiltAngleBack + tiltForwardness * tiltAngleForward;
         tiltPosition = Vector3.Lerp(tiltPosition, tiltPositionTarget, Time.deltaTime * 10f);
         tiltAngle = Mathf.Lerp(tiltAngle, tiltAngleTarget, Time.deltaTime * 5f);
         // Angle in degrees about the parent's forward, applied on top of the bone's rest rotation.

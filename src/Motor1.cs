@@ -299,11 +299,11 @@ public class Motor1 : MonoBehaviour
 	{
 		RaycastHit hitInfo;
 		RaycastHit hitInfo2 = default(RaycastHit);
-		bool flag = Physics.Raycast(rearWheel.transform.position, -body.transform.up, out hitInfo, 100f);
-		bool flag2 = Physics.Raycast(rearWheel.transform.position, -base.transform.up, out hitInfo2, 100f);
-		if (flag || flag2)
+		bool bodyRayHit = Physics.Raycast(rearWheel.transform.position, -body.transform.up, out hitInfo, 100f);
+		bool ownRayHit = Physics.Raycast(rearWheel.transform.position, -base.transform.up, out hitInfo2, 100f);
+		if (bodyRayHit || ownRayHit)
 		{
-			if (flag && (!flag2 || Vector3.Distance(rearWheel.position, hitInfo.point) < Vector3.Distance(rearWheel.position, hitInfo2.point)))
+			if (bodyRayHit && (!ownRayHit || Vector3.Distance(rearWheel.position, hitInfo.point) < Vector3.Distance(rearWheel.position, hitInfo2.point)))
 			{
 				if (Vector3.Distance(rearWheel.position, hitInfo.point) > 2f)
 				{

@@ -32,11 +32,11 @@ public class RestartNew : Photon.MonoBehaviour {
 		StartCoroutine(wait ());
         single = PlayerPrefs.GetInt("Single");
         zamansay = GameObject.Find("ZamanSay(Clone)");
-        StartCoroutine(ww());
+        StartCoroutine(spawnZamanIfMissing());
     }
 
 
-    IEnumerator ww()
+    IEnumerator spawnZamanIfMissing()
     {
         // If no ZamanSay clone is found after four seconds, one is spawned from zaman.
         yield return new WaitForSeconds(4f);

@@ -14,10 +14,10 @@ public class boslukolme : Photon.MonoBehaviour
     {
         // zamansay is looked up 5 s after start, so until then it holds whatever the inspector
         // set.
-        StartCoroutine(ww());
+        StartCoroutine(findZamanSay());
 
     }
-    IEnumerator ww() {
+    IEnumerator findZamanSay() {
         yield return new WaitForSeconds(5);
      
         zamansay = GameObject.Find("ZamanSay(Clone)");
@@ -35,20 +35,20 @@ public class boslukolme : Photon.MonoBehaviour
         Gizmos.DrawCube(new Vector3(transform.position.x + GetComponent<BoxCollider>().center.x, transform.position.y + GetComponent<BoxCollider>().center.y, transform.position.z + GetComponent<BoxCollider>().center.z), new Vector3(GetComponent<BoxCollider>().size.x, GetComponent<BoxCollider>().size.y, GetComponent<BoxCollider>().size.z));
     }
 
-    private void OnTriggerEnter(Collider oll)
+    private void OnTriggerEnter(Collider other)
     {
        
         // oncce makes a fall trigger death and restart only once, even if both the bike and the
         // rider enter.
         if (oncce) { 
-        if (oll.gameObject.tag == "motor")
+        if (other.gameObject.tag == "motor")
         {
             GameObject.Find("mixamorig:Hips").GetComponent<onCollision>().Olme();
             StartCoroutine(Ol());
                 oncce = false;
         }
 
-        if (oll.gameObject.tag == "Adam")
+        if (other.gameObject.tag == "Adam")
         {
             GameObject.Find("mixamorig:Hips").GetComponent<onCollision>().Olme();
             StartCoroutine(Ol());

@@ -8,7 +8,7 @@ public class egzos : MonoBehaviour
 {
 	public AudioSource[] a;
 	public AudioClip[] b;
-	int a1;
+	int clipIndex;
 	public bool[] c = new bool[4];
 
 	void Start () 
@@ -25,12 +25,12 @@ public class egzos : MonoBehaviour
 			if (!GetComponent<AudioSource>().isPlaying)
 			{
 				// The integer overload gives an index from 0 to 3.
-				a1 = Random.Range(0, 4);
-				if (!c[a1])
+				clipIndex = Random.Range(0, 4);
+				if (!c[clipIndex])
 				{
-					a[i].clip = b[a1];
+					a[i].clip = b[clipIndex];
 					a[i].GetComponent<AudioSource>().Play();
-					c[a1] = true;
+					c[clipIndex] = true;
 				}
 			}
 		}

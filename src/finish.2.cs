@@ -56,14 +56,14 @@ public class finish : MonoBehaviour {
 
         // Starts a new lookup every frame, and each lookup waits 5 seconds. zaman is found this
         // way only while it is still null.
-        StartCoroutine(yy());
+        StartCoroutine(findZaman());
 
     }
 
 
 
 
-    IEnumerator yy()
+    IEnumerator findZaman()
     {
         yield return new WaitForSeconds(5);
         if (zaman == null)

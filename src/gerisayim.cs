@@ -9,7 +9,7 @@ using UnityStandardAssets.CrossPlatformInput;
 public class gerisayim : MonoBehaviour
 {
     public Text Gerisay;
-   bool dd;
+   bool counting;
     public float deger;
     public AudioClip uc;
     public AudioClip iki;
@@ -64,8 +64,8 @@ public class gerisayim : MonoBehaviour
         
       
          
-        // dd gates the count, but deger already accumulates during this 0.1 s wait.
-        dd = true;
+        // counting gates the countdown, but deger already accumulates during this 0.1 s wait.
+        counting = true;
         egoby1 = true;
         egoby2 = true;
     }
@@ -80,7 +80,7 @@ public class gerisayim : MonoBehaviour
             // became true.
             deger += Time.deltaTime;
 
-            if (dd == true)
+            if (counting == true)
             {
                 if (PlayerPrefs.GetInt("Check") == 0)
                 {
@@ -176,7 +176,7 @@ public class gerisayim : MonoBehaviour
                         {
                             // After 4 seconds, enables the active bikes. basladi 1 skips the
                             // freeze and the countdown on later loads while it stays set.
-                            dd = false;
+                            counting = false;
                             for (int i = 0; i < 6; i++)
                             {
                                 if (MotorAna.GetChild(i).gameObject.GetActive() == true)
