@@ -263,7 +263,7 @@ public class Motor1 : MonoBehaviour
 				{
 					if (mobilTrans.GetComponent<UnityStandardAssets.CrossPlatformInput.Joystick>().x < 0f)
 					{
-						degerdon = 0f - mobilTrans.GetComponent<UnityStandardAssets.CrossPlatformInput.Joystick>().x;
+						degerdon = -mobilTrans.GetComponent<UnityStandardAssets.CrossPlatformInput.Joystick>().x;
 						left = true;
 						right = false;
 					}
@@ -428,7 +428,7 @@ public class Motor1 : MonoBehaviour
 				}
 			}
 			rearWheel.freezeRotation = false;
-			rearWheel.AddRelativeTorque(new Vector3(0f, 0f, (0f - RPM) * Time.fixedDeltaTime));
+			rearWheel.AddRelativeTorque(new Vector3(0f, 0f, -RPM * Time.fixedDeltaTime));
 		}
 		else
 		{
@@ -553,12 +553,12 @@ public class Motor1 : MonoBehaviour
 		{
 			if (!inAir)
 			{
-				onDondurme.AddTorque(new Vector3(0f, 0f, (forMobile ? Mathf.Abs(Input.acceleration.x) : 1f) * (0f - groundedWeightFactorRight) * degerdon / 100f * 200f * Time.deltaTime));
+				onDondurme.AddTorque(new Vector3(0f, 0f, (forMobile ? Mathf.Abs(Input.acceleration.x) : 1f) * -groundedWeightFactorRight * degerdon / 100f * 200f * Time.deltaTime));
 				onDondurme.AddForceAtPosition(body.transform.up * (forMobile ? Mathf.Abs(Input.acceleration.x) : 1f) * degerdon / 100f * wheelieStrength * body.velocity.sqrMagnitude / 100f, new Vector3(frontWheel.position.x, frontWheel.position.y - 0.5f, body.transform.position.z));
 			}
 			else if (Vector3.Distance(GameObject.Find("SONADAM (1)").GetComponent<Biker1>().tiltPosition, GameObject.Find("SONADAM (1)").GetComponent<Biker1>().tiltPositionTarget) < 0.1)
 			{
-				onDondurme.AddTorque(new Vector3(0f, 0f, (forMobile ? Mathf.Abs(Input.acceleration.x) : 1f) * degerdon / 100f * (0f - inAirRotationSpeedRight) * 100f * Time.deltaTime));
+				onDondurme.AddTorque(new Vector3(0f, 0f, (forMobile ? Mathf.Abs(Input.acceleration.x) : 1f) * degerdon / 100f * -inAirRotationSpeedRight * 100f * Time.deltaTime));
 			}
 		}
 		if (Physics.Raycast(rearWheel.position, -body.transform.up, out hit, 0.4235499f))
