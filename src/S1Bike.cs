@@ -31,8 +31,7 @@ public class S1Bike : MonoBehaviour
 		WheelCollider[] wheels = this.accWheels;
 		for (int i = 0; i < wheels.Length; i++)
 		{
-			WheelCollider wheelCollider = wheels[i];
-			wheelCollider.motorTorque = Input.GetAxisRaw("Vertical") * this.torque;
+			wheels[i].motorTorque = Input.GetAxisRaw("Vertical") * this.torque;
 		}
 		// Drag scales with speed squared: at 10 units/s with drag 0.1, body.drag becomes 10.
 		this.body.drag = this.body.velocity.sqrMagnitude * this.drag;

@@ -52,29 +52,29 @@ public class S1onCollision : MonoBehaviour
                 // Adding a CharacterJoint also adds a Rigidbody, which is why
                 // GetComponent<Rigidbody> finds one straight after. Each parent must already have
                 // its body before the child joint connects to it.
-                LeftLegUp.gameObject.AddComponent<CharacterJoint>();LeftLegUp.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                LeftLegUp.gameObject.AddComponent<CharacterJoint>();LeftLegUp.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 LeftLegUp.gameObject.GetComponent<CharacterJoint>().connectedBody = Hips.GetComponent<Rigidbody>();
-                LeftLeg.gameObject.AddComponent<CharacterJoint>();LeftLeg.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                LeftLeg.gameObject.AddComponent<CharacterJoint>();LeftLeg.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 LeftLeg.gameObject.GetComponent<CharacterJoint>().connectedBody = LeftLegUp.GetComponent<Rigidbody>();
 
-                RightLegUp.gameObject.AddComponent<CharacterJoint>();RightLegUp.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                RightLegUp.gameObject.AddComponent<CharacterJoint>();RightLegUp.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 RightLegUp.gameObject.GetComponent<CharacterJoint>().connectedBody = Hips.GetComponent<Rigidbody>();
-                RightLeg.gameObject.AddComponent<CharacterJoint>();RightLeg.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                RightLeg.gameObject.AddComponent<CharacterJoint>();RightLeg.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 RightLeg.gameObject.GetComponent<CharacterJoint>().connectedBody = RightLegUp.GetComponent<Rigidbody>();
                 
                 
                 // Arms and head attach to Spine, so Spine has to be built before them.
-                Spine.gameObject.AddComponent<CharacterJoint>();Spine.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                Spine.gameObject.AddComponent<CharacterJoint>();Spine.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 Spine.gameObject.GetComponent<CharacterJoint>().connectedBody = Hips.GetComponent<Rigidbody>();
-                LeftArm.gameObject.AddComponent<CharacterJoint>();LeftArm.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                LeftArm.gameObject.AddComponent<CharacterJoint>();LeftArm.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 LeftArm.gameObject.GetComponent<CharacterJoint>().connectedBody = Spine.GetComponent<Rigidbody>();
-                LeftElbow.gameObject.AddComponent<CharacterJoint>();LeftElbow.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                LeftElbow.gameObject.AddComponent<CharacterJoint>();LeftElbow.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 LeftElbow.gameObject.GetComponent<CharacterJoint>().connectedBody = LeftArm.GetComponent<Rigidbody>();
-                RightArm.gameObject.AddComponent<CharacterJoint>();RightArm.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                RightArm.gameObject.AddComponent<CharacterJoint>();RightArm.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 RightArm.gameObject.GetComponent<CharacterJoint>().connectedBody = Spine.GetComponent<Rigidbody>();
-                RightElbow.gameObject.AddComponent<CharacterJoint>();RightElbow.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                RightElbow.gameObject.AddComponent<CharacterJoint>();RightElbow.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 RightElbow.gameObject.GetComponent<CharacterJoint>().connectedBody = RightArm.GetComponent<Rigidbody>();
-                Head.gameObject.AddComponent<CharacterJoint>();Head.gameObject.GetComponent<Rigidbody>().mass = 7.5f;;
+                Head.gameObject.AddComponent<CharacterJoint>();Head.gameObject.GetComponent<Rigidbody>().mass = 7.5f;
                 Head.gameObject.GetComponent<CharacterJoint>().connectedBody = Spine.GetComponent<Rigidbody>();
                 
 
