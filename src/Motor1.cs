@@ -300,7 +300,7 @@ public class Motor1 : MonoBehaviour
 		RaycastHit hitInfo;
 		RaycastHit hitInfo2 = default(RaycastHit);
 		bool bodyRayHit = Physics.Raycast(rearWheel.transform.position, -body.transform.up, out hitInfo, 100f);
-		bool ownRayHit = Physics.Raycast(rearWheel.transform.position, -base.transform.up, out hitInfo2, 100f);
+		bool ownRayHit = Physics.Raycast(rearWheel.transform.position, -transform.up, out hitInfo2, 100f);
 		if (bodyRayHit || ownRayHit)
 		{
 			if (bodyRayHit && (!ownRayHit || Vector3.Distance(rearWheel.position, hitInfo.point) < Vector3.Distance(rearWheel.position, hitInfo2.point)))
@@ -371,7 +371,7 @@ public class Motor1 : MonoBehaviour
 			cektim = true;
 			if (Mathf.Abs(rearWheel.angularVelocity.z) > 0f && Mathf.Abs(rearWheel.angularVelocity.z) < 40f)
 			{
-				base.transform.GetChild(7).GetComponent<AudioSource>().minDistance = Mathf.Lerp(base.transform.GetChild(7).GetComponent<AudioSource>().minDistance, 0f, 5f * Time.deltaTime);
+				transform.GetChild(7).GetComponent<AudioSource>().minDistance = Mathf.Lerp(transform.GetChild(7).GetComponent<AudioSource>().minDistance, 0f, 5f * Time.deltaTime);
 				bb.minDistance = Mathf.Lerp(bb.minDistance, 0f, 5f * Time.deltaTime);
 				if (!aa.isPlaying)
 				{
@@ -389,16 +389,16 @@ public class Motor1 : MonoBehaviour
 			}
 			if (Mathf.Abs(rearWheel.angularVelocity.z) > 20f)
 			{
-				if (!base.transform.GetChild(7).GetComponent<AudioSource>().isPlaying)
+				if (!transform.GetChild(7).GetComponent<AudioSource>().isPlaying)
 				{
-					base.transform.GetChild(7).GetComponent<AudioSource>().Play();
+					transform.GetChild(7).GetComponent<AudioSource>().Play();
 				}
 				bb.minDistance = Mathf.Lerp(bb.minDistance, 0f, 5f * Time.deltaTime);
-				base.transform.GetChild(7).GetComponent<AudioSource>().minDistance = Mathf.Lerp(base.transform.GetChild(7).GetComponent<AudioSource>().minDistance, 1f, 5f * Time.deltaTime);
+				transform.GetChild(7).GetComponent<AudioSource>().minDistance = Mathf.Lerp(transform.GetChild(7).GetComponent<AudioSource>().minDistance, 1f, 5f * Time.deltaTime);
 				pi = Mathf.Lerp(pi, rearWheel.angularVelocity.z / -550f + 1f, 3f * Time.deltaTime);
 				volume = Mathf.Lerp(volume, rearWheel.angularVelocity.z / -350f + 0.55f, 7f * Time.deltaTime);
-				base.transform.GetChild(7).GetComponent<AudioSource>().pitch = pi;
-				base.transform.GetChild(7).GetComponent<AudioSource>().volume = volume;
+				transform.GetChild(7).GetComponent<AudioSource>().pitch = pi;
+				transform.GetChild(7).GetComponent<AudioSource>().volume = volume;
 				aa.minDistance = Mathf.Lerp(aa.minDistance, 0f, 5f * Time.deltaTime);
 			}
 			RPM += (MotorHizlanmaCarpan - Body.velocity.magnitude * MotorHizDüsürmeCarpan) * Time.deltaTime;
@@ -421,7 +421,7 @@ public class Motor1 : MonoBehaviour
 				bb.pitch = 1f;
 				bb.volume = volume;
 				aa.minDistance = Mathf.Lerp(aa.minDistance, 0f, 155f * Time.deltaTime);
-				base.transform.GetChild(7).GetComponent<AudioSource>().minDistance = Mathf.Lerp(base.transform.GetChild(7).GetComponent<AudioSource>().minDistance, 0f, 115f * Time.deltaTime);
+				transform.GetChild(7).GetComponent<AudioSource>().minDistance = Mathf.Lerp(transform.GetChild(7).GetComponent<AudioSource>().minDistance, 0f, 115f * Time.deltaTime);
 				if (!bb.isPlaying)
 				{
 					bb.Play();
@@ -452,9 +452,9 @@ public class Motor1 : MonoBehaviour
 				volume1 = Mathf.Lerp(volume1, 0.1f, Time.deltaTime);
 				pi1 = Mathf.Lerp(pi1, 0.7f, 15f * Time.deltaTime);
 			}
-			if (base.transform.GetChild(7).GetComponent<AudioSource>().isPlaying)
+			if (transform.GetChild(7).GetComponent<AudioSource>().isPlaying)
 			{
-				base.transform.GetChild(7).GetComponent<AudioSource>().minDistance = Mathf.Lerp(base.transform.GetChild(7).GetComponent<AudioSource>().minDistance, 0f, 25f * Time.deltaTime);
+				transform.GetChild(7).GetComponent<AudioSource>().minDistance = Mathf.Lerp(transform.GetChild(7).GetComponent<AudioSource>().minDistance, 0f, 25f * Time.deltaTime);
 			}
 			if (aa.isPlaying)
 			{
@@ -481,8 +481,8 @@ public class Motor1 : MonoBehaviour
 		{
 			volume1 = 0.55f;
 		}
-		base.transform.GetChild(7).GetComponent<AudioSource>().pitch = pi;
-		base.transform.GetChild(7).GetComponent<AudioSource>().volume = volume;
+		transform.GetChild(7).GetComponent<AudioSource>().pitch = pi;
+		transform.GetChild(7).GetComponent<AudioSource>().volume = volume;
 		if (body.velocity.x > 0f && brake && !topFreni)
 		{
 			frenDegeri = Mathf.Lerp(frenDegeri, 670f, Time.deltaTime * 4f);

@@ -18,7 +18,7 @@ public class S1Bike : MonoBehaviour
 
 	private void Start()
 	{
-		this.body = base.GetComponent<Rigidbody>();
+		this.body = GetComponent<Rigidbody>();
 	}
 
 	private void FixedUpdate()
