@@ -298,7 +298,7 @@ public class Motor1 : MonoBehaviour
 	private void FixedUpdate()
 	{
 		RaycastHit hitInfo;
-		RaycastHit hitInfo2 = default(RaycastHit);
+		RaycastHit hitInfo2;
 		bool bodyRayHit = Physics.Raycast(rearWheel.transform.position, -body.transform.up, out hitInfo, 100f);
 		bool ownRayHit = Physics.Raycast(rearWheel.transform.position, -transform.up, out hitInfo2, 100f);
 		if (bodyRayHit || ownRayHit)

@@ -184,7 +184,7 @@ public class Motorcycle_New : MonoBehaviour
 
 
         // Both casts run; a cast that misses is never taken as the nearer hit.
-        RaycastHit normalHit, normalHit2 = default(RaycastHit);
+        RaycastHit normalHit, normalHit2;
         bool isHit = Physics.Raycast(RearWheel.transform.position, -body.transform.up, out normalHit, 100);
         bool isHit2 = Physics.Raycast(RearWheel.transform.position, -this.transform.up, out normalHit2, 100);
         if (isHit || isHit2)
