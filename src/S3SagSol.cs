@@ -6,7 +6,7 @@ using UnityEngine;
 public class S3SagSol : MonoBehaviour
 {
     float x;
-    bool once=true;
+    bool towardPlus=true;
     void Start()
     {
         x =transform.position.x;
@@ -15,14 +15,14 @@ public class S3SagSol : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(once==true)
+        if(towardPlus==true)
         {
             // Lerp only gets close to its target, so the turn happens at 0.97. An exact value of 1
             // would never be reached and the object would never turn back.
             transform.position = Vector3.Lerp(transform.position, new Vector3(x+1, transform.position.y, transform.position.z), Time.deltaTime*3);
             if(transform.position.x>=x+0.97f)
             {
-                once = false;
+                towardPlus = false;
             }
         }
         else
@@ -30,7 +30,7 @@ public class S3SagSol : MonoBehaviour
             transform.position = Vector3.Lerp(transform.position, new Vector3(x - 1, transform.position.y, transform.position.z), Time.deltaTime * 3);
             if (transform.position.x <= x - 0.97f)
             {
-                once = true;
+                towardPlus = true;
             }
         }
     }

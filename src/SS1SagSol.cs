@@ -6,7 +6,7 @@ using UnityEngine;
 public class SS1SagSol : MonoBehaviour
 {
     float z;
-    bool once=true;
+    bool towardPlus=true;
     // Start is called before the first frame update
     void Start()
     {
@@ -16,13 +16,13 @@ public class SS1SagSol : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(once)
+        if(towardPlus)
         {
             transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x, transform.position.y, z+1), Time.deltaTime * 1.5f);
             // 0.97 is used because the lerp never quite reaches z+1.
             if(transform.position.z>=z+0.97f)
             {
-                once = false;
+                towardPlus = false;
             }
         }
         else
@@ -32,7 +32,7 @@ public class SS1SagSol : MonoBehaviour
             // or at a low frame rate fail, before the direction switches.
             if (transform.position.z <= z - 3.9999f)
             {
-                once = true;
+                towardPlus = true;
             }
         }
     }
